@@ -1,0 +1,448 @@
+using System;
+using UnityEngine;
+
+public class PANRegister : MonoBehaviour
+{
+	public static PANRegister Instance;
+
+	public UIInput _scEditID;
+
+	public UIInput _scEditPWD;
+
+	public UIInput _scEditEMAIL;
+
+	public UIInput _scEditPWDConfirm;
+
+	public UILabel ulTitle;
+
+	public UILabel ulId;
+
+	public UILabel ulPwd;
+
+	public UILabel ulPwdConfirm;
+
+	public UILabel ulEmail;
+
+	public UILabel ulbOk;
+
+	public UILabel ulbCancel;
+
+	public UILabel ulEmailInfo;
+
+	public UISprite sprWScreen;
+
+	public string szId = string.Empty;
+
+	public string szPwd = string.Empty;
+
+	private bool webCheck;
+
+	private void Awake()
+	{
+		PANRegister.Instance = this;
+	}
+
+	private void Start()
+	{
+		this.EnableWindow(false);
+	}
+
+	private void Update()
+	{
+		if (Input.GetKeyDown(KeyCode.Tab))
+		{
+			if (this._scEditID.selected)
+			{
+				this._scEditPWD.selected = true;
+			}
+			else if (this._scEditPWD.selected)
+			{
+				this._scEditEMAIL.selected = true;
+			}
+			else if (this._scEditEMAIL.selected)
+			{
+				this._scEditID.selected = true;
+			}
+		}
+		if (!this.webCheck)
+		{
+			return;
+		}
+		if (webJoin.Instance.JoinStart && webJoin.Instance.JoinEnd)
+		{
+			webJoin.Instance.JoinStart = false;
+			webJoin.Instance.JoinEnd = false;
+			if (webJoin.Instance.JoinOK == 1)
+			{
+				string szMsg = string.Empty;
+				switch (webJoin.Instance.JoinResult)
+				{
+				case 0:
+					szMsg = LTEXTMSG.get(LTEXTMSGIDX.REGISTER_MSG_REGRESULT_0);
+					break;
+				case 99:
+					szMsg = LTEXTMSG.get(LTEXTMSGIDX.REGISTER_MSG_REGRESULT_99);
+					break;
+				default:
+					switch (webJoin.Instance.JoinResult)
+					{
+					case 100:
+						szMsg = LTEXTMSG.get(LTEXTMSGIDX.REGISTER_MSG_REGRESULT_100);
+						break;
+					case 101:
+						szMsg = LTEXTMSG.get(LTEXTMSGIDX.REGISTER_MSG_REGRESULT_101);
+						break;
+					case 102:
+						szMsg = LTEXTMSG.get(LTEXTMSGIDX.REGISTER_MSG_REGRESULT_102);
+						break;
+					case 103:
+						szMsg = LTEXTMSG.get(LTEXTMSGIDX.REGISTER_MSG_REGRESULT_103);
+						break;
+					default:
+						switch (webJoin.Instance.JoinResult)
+						{
+						case 104:
+							szMsg = LTEXTMSG.get(LTEXTMSGIDX.REGISTER_MSG_REGRESULT_104);
+							break;
+						case 105:
+							szMsg = LTEXTMSG.get(LTEXTMSGIDX.REGISTER_MSG_REGRESULT_105);
+							break;
+						case 106:
+							szMsg = LTEXTMSG.get(LTEXTMSGIDX.REGISTER_MSG_REGRESULT_106);
+							break;
+						case 107:
+							szMsg = LTEXTMSG.get(LTEXTMSGIDX.REGISTER_MSG_REGRESULT_107);
+							break;
+						default:
+							switch (webJoin.Instance.JoinResult)
+							{
+							case 108:
+								szMsg = LTEXTMSG.get(LTEXTMSGIDX.REGISTER_MSG_REGRESULT_108);
+								break;
+							case 109:
+								szMsg = LTEXTMSG.get(LTEXTMSGIDX.REGISTER_MSG_REGRESULT_109);
+								break;
+							default:
+								szMsg = LTEXTMSG.get(LTEXTMSGIDX.REGISTER_MSG_REGRESULT_DEFAULT);
+								break;
+							}
+							break;
+						}
+						break;
+					}
+					break;
+				}
+				PANLoading.Instance.EnableWindow(false);
+				PANMsgBox.Instance.MessageBox(string.Empty, szMsg);
+				if (webJoin.Instance.JoinResult == 0)
+				{
+					PANLogin.Instance.SetID_PWD(this.szId, this.szPwd);
+					this.OnClose();
+				}
+			}
+			else
+			{
+				PANLoading.Instance.EnableWindow(false);
+				PANMsgBox.Instance.MessageBox(string.Empty, LTEXTMSG.get(LTEXTMSGIDX.ALL_ERR_CANTJOIN_SVR));
+			}
+		}
+	}
+
+	public void SetUIText()
+	{
+		this.ulTitle.text = LTEXTUI.get(LTEXTUIIDX.REGISTER_T_TITLE);
+		this.ulId.text = LTEXTUI.get(LTEXTUIIDX.COMMON_T_ID);
+		this.ulPwd.text = LTEXTUI.get(LTEXTUIIDX.COMMON_T_PWD);
+		this.ulPwdConfirm.text = LTEXTUI.get(LTEXTUIIDX.COMMON_T_PWDCONFIRM);
+		this.ulEmail.text = LTEXTUI.get(LTEXTUIIDX.COMMON_T_EMAIL);
+		this.ulbOk.text = LTEXTUI.get(LTEXTUIIDX.COMMON_B_OK);
+		this.ulbCancel.text = LTEXTUI.get(LTEXTUIIDX.COMMON_B_CANCEL);
+		this.ulEmailInfo.text = LTEXTUI.get(LTEXTUIIDX.REGISTER_T_EMAIL_INFO);
+	}
+
+	private void SetBlendWallScreen(float blend)
+	{
+		this.sprWScreen.color = new Color(1f, 1f, 1f, blend);
+	}
+
+	public void EnableWindow(bool onOff)
+	{
+		if (onOff)
+		{
+			base.transform.localPosition = new Vector3(0f, 0f, -10f);
+			this.SetBlendWallScreen(0f);
+			AniTickMgr.Instance.AddAniObject(this.sprWScreen.gameObject);
+			AniTickMgr.Instance.SetAniBlend(this.sprWScreen.gameObject, this.sprWScreen, 60, 0f, 0.7f);
+			AniTickMgr.Instance.EnableActiveMode(this.sprWScreen.gameObject, true, AniTickMgr.Instance.aniAutoDel);
+			this.SetUIText();
+		}
+		else
+		{
+			this.webCheck = false;
+			base.transform.localPosition = new Vector3(0f, 0f, 10f);
+		}
+		base.gameObject.SetActive(onOff);
+	}
+
+	private void OnClose()
+	{
+		this._scEditID.text = string.Empty;
+		this._scEditID.label.text = string.Empty;
+		this._scEditPWD.text = string.Empty;
+		this._scEditPWD.label.text = string.Empty;
+		this._scEditEMAIL.text = string.Empty;
+		this._scEditEMAIL.label.text = string.Empty;
+		this._scEditPWDConfirm.text = string.Empty;
+		this._scEditPWDConfirm.label.text = string.Empty;
+		this.EnableWindow(false);
+	}
+
+	private void OnRegister()
+	{
+		this.szId = string.Empty;
+		this.szPwd = string.Empty;
+		this.ConvertIDLower();
+		if (this._scEditID.text.Length == 0 && this._scEditPWD.text.Length == 0 && this._scEditPWDConfirm.text.Length == 0 && this._scEditEMAIL.text.Length == 0)
+		{
+			PANMsgBox.Instance.MessageBox(string.Empty, LTEXTMSG.get(LTEXTMSGIDX.REGISTER_ERR_INPUT_NONE));
+			return;
+		}
+		if (!this.InfoCheck(INFOCHECK.ID, this._scEditID.text))
+		{
+			PANMsgBox.Instance.MessageBox(string.Empty, LTEXTMSG.get(LTEXTMSGIDX.REGISTER_ERR_INPUT_ID));
+			return;
+		}
+		this.szId = this._scEditID.text.ToLower();
+		if (!this.InfoCheck(INFOCHECK.PWD, this._scEditPWD.text))
+		{
+			PANMsgBox.Instance.MessageBox(string.Empty, LTEXTMSG.get(LTEXTMSGIDX.REGISTER_ERR_INPUT_PWD));
+			return;
+		}
+		this.szPwd = this._scEditPWD.text.ToLower();
+		if (!this.InfoCheck(INFOCHECK.EMAIL, this._scEditEMAIL.text))
+		{
+			PANMsgBox.Instance.MessageBox(string.Empty, LTEXTMSG.get(LTEXTMSGIDX.REGISTER_ERR_INPUT_EMAIL));
+			return;
+		}
+		PANLoading.Instance.EnableShow(LOADING_TYPE.LOADING, true);
+		webJoin.Instance.Req_Join(this.szId, this.szPwd, this._scEditEMAIL.text);
+		this.webCheck = true;
+	}
+
+	private void OnRegisterSMS()
+	{
+		if (!gPTBuffer.isPlatformMobile())
+		{
+			PANMsgBox.Instance.MessageBox(string.Empty, LTEXTMSG.get(LTEXTMSGIDX.ALL_ERR_ONLY_SMARTPHONE));
+			return;
+		}
+		this.szId = string.Empty;
+		this.szPwd = string.Empty;
+		this.ConvertIDLower();
+		if (this._scEditID.text.Length == 0 && this._scEditPWD.text.Length == 0 && this._scEditPWDConfirm.text.Length == 0 && this._scEditEMAIL.text.Length == 0)
+		{
+			PANMsgBox.Instance.MessageBox(string.Empty, LTEXTMSG.get(LTEXTMSGIDX.REGISTER_ERR_INPUT_NONE));
+			return;
+		}
+		if (!this.InfoCheck(INFOCHECK.ID, this._scEditID.text))
+		{
+			PANMsgBox.Instance.MessageBox(string.Empty, LTEXTMSG.get(LTEXTMSGIDX.REGISTER_ERR_INPUT_ID));
+			return;
+		}
+		this.szId = this._scEditID.text.ToLower();
+		if (!this.InfoCheck(INFOCHECK.PWD, this._scEditPWD.text))
+		{
+			PANMsgBox.Instance.MessageBox(string.Empty, LTEXTMSG.get(LTEXTMSGIDX.REGISTER_ERR_INPUT_PWD));
+			return;
+		}
+		this.szPwd = this._scEditPWD.text.ToLower();
+		string x = this._scEditPWDConfirm.text.ToLower();
+		if (!this.szPwd.Equals(x))
+		{
+			PANMsgBox.Instance.MessageBox(string.Empty, LTEXTMSG.get(LTEXTMSGIDX.REGISTER_ERR_INPUT_PWDCONFIRM));
+			return;
+		}
+		if (!this.InfoCheck(INFOCHECK.EMAIL, this._scEditEMAIL.text))
+		{
+			PANMsgBox.Instance.MessageBox(string.Empty, LTEXTMSG.get(LTEXTMSGIDX.REGISTER_ERR_INPUT_EMAIL));
+			return;
+		}
+		PANLogin.Instance.SetID_PWD(this.szId, this.szPwd);
+		string smsForSignup = gPTBuffer.SMS_for_Signup;
+		smsForSignup = smsForSignup.Replace("&lt;", "<");
+		smsForSignup = smsForSignup.Replace("&gt;", ">");
+		string text = string.Empty;
+		if (smsForSignup.Length > 6)
+		{
+			for (int i = 0; i < smsForSignup.Length; i++)
+			{
+				if (smsForSignup[i] == 'U')
+				{
+					text += this.szId;
+				}
+				else if (smsForSignup[i] == 'P')
+				{
+					text += this.szPwd;
+				}
+				else if (smsForSignup[i] == 'E')
+				{
+					text += this._scEditEMAIL.text;
+				}
+				else if (smsForSignup[i] != '<' && smsForSignup[i] != '>')
+				{
+					text += smsForSignup[i];
+				}
+			}
+		}
+		else
+		{
+			text = smsForSignup;
+		}
+		JavaCallTest.Instance.JavaSMS(text);
+		this.OnClose();
+	}
+
+	public bool InfoCheck(INFOCHECK eInfoType, string szValue)
+	{
+		char[] array = szValue.ToCharArray();
+		switch (eInfoType)
+		{
+		case INFOCHECK.ID:
+		case INFOCHECK.PWD:
+			if (array.Length < 6)
+			{
+				return false;
+			}
+			for (int i = 0; i < array.Length; i++)
+			{
+				int hashCode = array[i].GetHashCode();
+				if ((hashCode < 97 || hashCode > 122) && (hashCode < 48 || hashCode > 57) && (hashCode < 65 || hashCode > 90))
+				{
+					return false;
+				}
+			}
+			break;
+		case INFOCHECK.NICKNAME:
+			if (array.Length == 0)
+			{
+				return false;
+			}
+			for (int j = 0; j < array.Length; j++)
+			{
+				int hashCode2 = array[j].GetHashCode();
+				if ((hashCode2 < 97 || hashCode2 > 122) && (hashCode2 < 48 || hashCode2 > 57) && (hashCode2 < 65 || hashCode2 > 90))
+				{
+					return false;
+				}
+			}
+			break;
+		case INFOCHECK.PHONE:
+			if (array.Length == 0)
+			{
+				return false;
+			}
+			for (int k = 0; k < array.Length; k++)
+			{
+				int hashCode3 = array[k].GetHashCode();
+				if (hashCode3 < 48 || hashCode3 > 57)
+				{
+					return false;
+				}
+			}
+			break;
+		case INFOCHECK.CMND:
+			if (array.Length == 0 || array.Length < 9 || array.Length > 12)
+			{
+				return false;
+			}
+			for (int l = 0; l < array.Length; l++)
+			{
+				int hashCode4 = array[l].GetHashCode();
+				if (hashCode4 < 48 || hashCode4 > 57)
+				{
+					return false;
+				}
+			}
+			break;
+		case INFOCHECK.EMAIL:
+		{
+			if (array.Length == 0)
+			{
+				return false;
+			}
+			int num = 0;
+			int num2 = 0;
+			for (int m = 0; m < array.Length; m++)
+			{
+				int hashCode5 = array[m].GetHashCode();
+				if ((hashCode5 < 97 || hashCode5 > 122) && (hashCode5 < 48 || hashCode5 > 57) && hashCode5 != 95 && hashCode5 != 45 && hashCode5 != 64 && hashCode5 != 46 && (hashCode5 < 65 || hashCode5 > 90))
+				{
+					return false;
+				}
+				if (hashCode5 == 64)
+				{
+					num++;
+				}
+				if (hashCode5 == 46)
+				{
+					num2++;
+				}
+			}
+			if (num != 1 || num2 == 0)
+			{
+				return false;
+			}
+			break;
+		}
+		}
+		return true;
+	}
+
+	private void ConvertIDLower()
+	{
+		string text = this._scEditID.text.ToLower();
+		this._scEditID.text = text;
+	}
+
+	private void OnIDSUBMIT()
+	{
+		this.ConvertIDLower();
+		if (!this.InfoCheck(INFOCHECK.ID, this._scEditID.text))
+		{
+			PANMsgBox.Instance.MessageBox(string.Empty, LTEXTMSG.get(LTEXTMSGIDX.REGISTER_ERR_INPUT_ID));
+			return;
+		}
+	}
+
+	private void OnPWDSUBMIT()
+	{
+		if (!this.InfoCheck(INFOCHECK.PWD, this._scEditPWD.text))
+		{
+			PANMsgBox.Instance.MessageBox(string.Empty, LTEXTMSG.get(LTEXTMSGIDX.REGISTER_ERR_INPUT_PWD));
+			return;
+		}
+	}
+
+	private void OnPWDCONFIRMSUBMIT()
+	{
+		if (!this.InfoCheck(INFOCHECK.PWD, this._scEditPWDConfirm.text))
+		{
+			PANMsgBox.Instance.MessageBox(string.Empty, LTEXTMSG.get(LTEXTMSGIDX.REGISTER_ERR_INPUT_PWD));
+			return;
+		}
+		if (!this._scEditPWD.text.Equals(this._scEditPWDConfirm.text))
+		{
+			PANMsgBox.Instance.MessageBox(string.Empty, LTEXTMSG.get(LTEXTMSGIDX.REGISTER_ERR_INPUT_PWDCONFIRM));
+			return;
+		}
+	}
+
+	private void OnEMAILSUBMIT()
+	{
+		if (!this.InfoCheck(INFOCHECK.EMAIL, this._scEditEMAIL.text))
+		{
+			PANMsgBox.Instance.MessageBox(string.Empty, LTEXTMSG.get(LTEXTMSGIDX.REGISTER_ERR_INPUT_EMAIL));
+			return;
+		}
+	}
+}
