@@ -347,10 +347,10 @@ public class R_INFO_CHECKINCHANNEL
 //R
 public class R_INFO_CHANNELLISTREQ
 {
-	public System.Collections.Generic.List<stINFO_CHANNELLIST> lCHANNELLIST;
+	public System.Collections.Generic.List<stCHANNELLISTINFO> lCHANNELLIST;
 
     /// <summary>
-    /// A count read by get_Long, then that many stINFO_CHANNELLIST entries. Zero or less leaves the
+    /// A count read by get_Long, then that many stCHANNELLISTINFO entries. Zero or less leaves the
     /// list empty.
     /// </summary>
     public R_INFO_CHANNELLISTREQ(ByteBuffer[] bBuffer)
@@ -358,11 +358,11 @@ public class R_INFO_CHANNELLISTREQ
 		//channellist
 		int nChannelllist = 0;
 		
-		lCHANNELLIST = new System.Collections.Generic.List<stINFO_CHANNELLIST>();
+		lCHANNELLIST = new System.Collections.Generic.List<stCHANNELLISTINFO>();
 		nChannelllist = PKMAKER.get_Long(bBuffer);
 		for(int i=0;i<nChannelllist;i++)
 		{
-			stINFO_CHANNELLIST pChannellist = new stINFO_CHANNELLIST();
+			stCHANNELLISTINFO pChannellist = new stCHANNELLISTINFO();
 			pChannellist.set(bBuffer);
 				
 			lCHANNELLIST.Add(pChannellist);
@@ -377,7 +377,7 @@ public class R_INFO_CHANNELLISTREQ
 	{
 		for(int i=0;i<lCHANNELLIST.Count;i++)
 		{
-			stINFO_CHANNELLIST pItem = lCHANNELLIST[i];
+			stCHANNELLISTINFO pItem = lCHANNELLIST[i];
 			pItem.clear();
 		}
 		lCHANNELLIST.Clear();

@@ -55,7 +55,7 @@ public class R_INFO_CASUALSHOPINFO
 	public int		nCOIN_H;
 	public int		nCOIN_L;
 	public List<stINFO_CASUALGAMEITEM>		lGAMEITEM;
-	public List<stINFO_CASUALSMSONCASH>		lSMSONCASH;
+	public List<stINFO_SMSONCASH>		lSMSONCASH;
 	public List<stINFO_TRANSACTION>		lTRANSACTION;
 	
 	public R_INFO_CASUALSHOPINFO ( ByteBuffer[] bBuffer  )
@@ -78,11 +78,11 @@ public class R_INFO_CASUALSHOPINFO
 			lGAMEITEM.Add( kINFO_CASUALGAMEITEM );
 		};
 		nEndCount = 0;
-		this.lSMSONCASH = new List<stINFO_CASUALSMSONCASH>();
+		this.lSMSONCASH = new List<stINFO_SMSONCASH>();
 		nEndCount = PKMAKER.get_Long(bBuffer);
 		for ( int i = 0 ; i < nEndCount ; i++ )
 		{
-			stINFO_CASUALSMSONCASH kINFO_CASUALSMSONCASH = new stINFO_CASUALSMSONCASH ();
+			stINFO_SMSONCASH kINFO_CASUALSMSONCASH = new stINFO_SMSONCASH ();
 			kINFO_CASUALSMSONCASH.set(bBuffer);
 			lSMSONCASH.Add( kINFO_CASUALSMSONCASH );
 		};
@@ -120,7 +120,7 @@ public class R_INFO_CASUALSHOPINFO
 		lGAMEITEM.Clear();
 		for ( int i = 0 ; i < lSMSONCASH.Count ; i++ )
 		{
-			stINFO_CASUALSMSONCASH kINFO_CASUALSMSONCASH = lSMSONCASH[i];
+			stINFO_SMSONCASH kINFO_CASUALSMSONCASH = lSMSONCASH[i];
 			kINFO_CASUALSMSONCASH.clear();
 		};
 		lSMSONCASH.Clear();

@@ -1,7 +1,5 @@
 using UnityEngine;
 
-using protocol;
-using PROTOCOL.GAME;
 
 public class S_INFO_FBINVITEINFO {
     public string	szID;

@@ -507,7 +507,7 @@ public class stINFO_NEWS
 /// Shop item priced in cash and in gold, with gold split into high and low parts; the item type is
 /// a single byte.
 /// </summary>
-public class stINFO_GOLDITEM
+public class stINFO_GAMEITEM
 {
     public string   szCODE;
     public int      nONCASH;
@@ -515,7 +515,7 @@ public class stINFO_GOLDITEM
     public int      nLGOLD;
     public int      nITEMTYPE;                              // 0:"LIFE", 1:"BONUSTIME", 2:"TARGETTIMEUP", 3:"ADDONESIDE", 4:"CASH", 5:"GIFTICON"
     //-----------------------------------------------------------------
-    public stINFO_GOLDITEM()
+    public stINFO_GAMEITEM()
     {
         szCODE      =   string.Empty;
         nONCASH     =   0;
@@ -524,7 +524,7 @@ public class stINFO_GOLDITEM
         nITEMTYPE   =   0;
     }
     //-----------------------------------------------------------------
-    ~stINFO_GOLDITEM()
+    ~stINFO_GAMEITEM()
     {
     }
     //-----------------------------------------------------------------
@@ -556,10 +556,10 @@ public class stINFO_GOLDITEM
     }
 }
 /// <summary>
-/// Puzzle shop item; same leading price layout as stINFO_GOLDITEM, followed by display strings and
+/// Puzzle shop item; same leading price layout as stINFO_GAMEITEM, followed by display strings and
 /// then the type byte.
 /// </summary>
-public class stINFO_PUZZLEITEM
+public class stINFO_CASUALGAMEITEM
 {
     public string   szCODE;
     public int      nONCASH;
@@ -570,7 +570,7 @@ public class stINFO_PUZZLEITEM
     public string   szITEMINFO;
     public int      nITEMTYPE;          //_A_ITEM,	_B_ITEM
     //-----------------------------------------------------------------
-    public stINFO_PUZZLEITEM()
+    public stINFO_CASUALGAMEITEM()
     {
         szCODE          =   string.Empty;
         nONCASH         =   0;
@@ -582,7 +582,7 @@ public class stINFO_PUZZLEITEM
         nITEMTYPE       =   0;
     }
     //-----------------------------------------------------------------
-    ~stINFO_PUZZLEITEM()
+    ~stINFO_CASUALGAMEITEM()
     {
     }
     //-----------------------------------------------------------------

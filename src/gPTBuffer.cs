@@ -455,7 +455,7 @@ public class gPTBuffer {
             int hash;
             for (int i = 0; i < valueChr.Length; i++)
             {
-                hash = valueChr[i].GetHashCode();
+                hash = valueChr[i];
                 if ((hash >= 97 && hash <= 122)    // ~ a ~ z
                  || (hash >= 48 && hash <= 57)     // ~ 0 ~ 9
                  || (hash >= 65 && hash <= 90))    // ~ A ~ Z
@@ -473,7 +473,7 @@ public class gPTBuffer {
             int hash;
             for (int i = 0; i < valueChr.Length; i++)
             {
-                hash = valueChr[i].GetHashCode();
+                hash = valueChr[i];
                 if ((hash >= 97 && hash <= 122)    // ~ a ~ z
                  || (hash >= 48 && hash <= 57)     // ~ 0 ~ 9
                  || (hash >= 65 && hash <= 90))    // ~ A ~ Z
@@ -491,7 +491,7 @@ public class gPTBuffer {
             int hash;
             for (int i = 0; i < valueChr.Length; i++)
             {
-                hash = valueChr[i].GetHashCode();
+                hash = valueChr[i];
                 if (hash >= 48 && hash <= 57)     // ~ 0 ~ 9
                     continue;
                 
@@ -508,7 +508,7 @@ public class gPTBuffer {
             int cntAT = 0, cntDot = 0;
             for (int i = 0; i < valueChr.Length; i++)
             {
-                hash = valueChr[i].GetHashCode();
+                hash = valueChr[i];
                 if ((hash >= 97 && hash <= 122)    // ~ a ~ z
                  || (hash >= 48 && hash <= 57)     // ~ 0 ~ 9
                  || (hash == 64) || (hash == 46)   // ~ @ || .
@@ -680,7 +680,7 @@ public class gPTBuffer {
 		while(true)
 		{
 			string k = (nNumber%10).ToString();
-			str[nIndex++] = (char)k.GetHashCode();
+			str[nIndex++] = k[0];
 			nNumber /= 10;
 			
 			if(nNumber != 0) {
