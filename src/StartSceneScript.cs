@@ -266,9 +266,9 @@ public class webServerSet : MonoBehaviour
             int nCode = 100;
             if (token.Length > 0)
             {
-                // The reply is accepted only when the hash of the first field falls in 48..57.
+                // The reply is accepted only when the first field is a single digit, code 48..57.
                 // Otherwise getStateOK stays 0 and nothing else is updated.
-                nCode = token[0].GetHashCode();
+                nCode = token[0].Length == 1 ? token[0][0] : 100;
             }
 
             if (nCode >= 48 && nCode <= 57)

@@ -1,0 +1,147 @@
+// The host example: does what the Unity player does for this game and no more. It builds the scene
+// being loaded (Scenes.cs), runs frames, and takes typed commands on standard input.
+//
+//   dotnet run --project examples/Player [-- options]
+//     --scene NAME            the first scene (default SCLogin)
+//     --platform NAME         a RuntimePlatform name: WindowsPlayer (default) or Android
+//     --server HOST:WEB:SOCK  use a running server stand-in; by default one is started in-process
+//     --maintenance "text"    the in-process server answers "under maintenance" with this text
+//     --outdated              the in-process server answers "outdated" to the version check
+//     --screen WxH            the screen size (default 960x640)
+//
+// Commands: show | click PATH | type PATH TEXT | key KEYCODE | wait SECONDS | quit
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using GameServerStub;
+
+public static class Program
+{
+	public static int Main(string[] args)
+	{
+		string scene = "SCLogin";
+		string server = null;
+		GameServer gameServer = null;
+		string maintenance = null;
+		bool outdated = false;
+		for (int i = 0; i < args.Length; i++)
+		{
+			string value = i + 1 < args.Length ? args[i + 1] : string.Empty;
+			switch (args[i])
+			{
+			case "--scene": scene = value; i++; break;
+			case "--platform": Engine.Platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), value); i++; break;
+			case "--server": server = value; i++; break;
+			case "--maintenance": maintenance = value; i++; break;
+			case "--outdated": outdated = true; break;
+			case "--screen":
+				string[] size = value.Split('x');
+				Engine.ScreenWidth = int.Parse(size[0]);
+				Engine.ScreenHeight = int.Parse(size[1]);
+				i++;
+				break;
+			default:
+				Console.Error.WriteLine("unknown option " + args[i]);
+				return 2;
+			}
+		}
+
+		if (server != null)
+		{
+			string[] part = server.Split(':');
+			Engine.ServerHost = part[0];
+			Engine.WebPort = int.Parse(part[1]);
+			Engine.SocketPort = int.Parse(part[2]);
+		}
+		else
+		{
+			gameServer = new GameServer();
+			if (maintenance != null)
+			{
+				gameServer.ServerState = 1;
+				gameServer.ServerMessage = maintenance;
+			}
+			if (outdated)
+				gameServer.VersionAnswer = "N";
+			gameServer.Start();
+			Engine.WebPort = gameServer.WebPort;
+			Engine.SocketPort = gameServer.SocketPort;
+		}
+
+		Scenes.Register();
+		Engine.LoadFirstScene(scene);
+		Engine.Run(1f);
+
+		string line;
+		while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
+		{
+			if (!Command(line.Trim()))
+				break;
+		}
+
+		if (gameServer != null)
+			gameServer.Stop();
+		return 0;
+	}
+
+	// One typed command; false ends the program.
+	static bool Command(string line)
+	{
+		if (line.Length == 0)
+			return true;
+		string[] word = line.Split(new char[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+		GameObject target = word.Length > 1 ? GameObject.Find(word[1]) : null;
+		switch (word[0])
+		{
+		case "show":
+			Show();
+			return true;
+		case "click":
+			if (target == null || !NGUIHost.Click(target))
+				Console.WriteLine("no active button " + (word.Length > 1 ? word[1] : string.Empty));
+			break;
+		case "type":
+			if (target == null)
+				Console.WriteLine("no active input " + (word.Length > 1 ? word[1] : string.Empty));
+			else
+				NGUIHost.Type(target, word.Length > 2 ? word[2] : string.Empty);
+			break;
+		case "key":
+			Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), word[1]));
+			break;
+		case "wait":
+			Engine.Run(float.Parse(word[1], System.Globalization.CultureInfo.InvariantCulture));
+			return !Engine.QuitRequested;
+		case "quit":
+			return false;
+		default:
+			Console.WriteLine("commands: show | click PATH | type PATH TEXT | key KEYCODE | wait SECONDS | quit");
+			return true;
+		}
+		Engine.Run(0.5f);
+		return !Engine.QuitRequested;
+	}
+
+	// The active UI: each visible label's text, sprite's name, input's text and button, by path.
+	static void Show()
+	{
+		Console.WriteLine("[scene " + Application.loadedLevelName + "]");
+		foreach (GameObject go in Engine.AllGameObjects)
+		{
+			if (!go.activeInHierarchy)
+				continue;
+			string path = Engine.PathOf(go);
+			UIInput input = go.GetComponent<UIInput>();
+			UILabel label = go.GetComponent<UILabel>();
+			UISprite sprite = go.GetComponent<UISprite>();
+			if (input != null)
+				Console.WriteLine(path + "  <input> " + input.text);
+			else if (go.GetComponent<UIButtonMessage>() != null)
+				Console.WriteLine(path + "  <button>");
+			else if (label != null && label.enabled && (go.transform.parent == null || go.transform.parent.GetComponent<UIInput>() == null))
+				Console.WriteLine(path + "  \"" + label.text + "\"");
+			else if (sprite != null && sprite.enabled)
+				Console.WriteLine(path + "  [" + sprite.spriteName + "]");
+		}
+	}
+}

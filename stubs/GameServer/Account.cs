@@ -1,0 +1,55 @@
+// Plain stand-in for the game's web and socket servers, written for this project: one account as the
+// stand-in keeps it in memory (never saved). Not the maker's server code.
+using System.Collections.Generic;
+
+namespace GameServerStub
+{
+	public class Account
+	{
+		public string ID;
+		public string Password;
+		public string Nick;
+		public string Email = string.Empty;
+		public int Sex;                 // 0 male, 1 female, as the records count it
+		public string Photo = string.Empty;
+
+		public long GameMoney;          // gold (stINFO_MINIPROFILE.nGAMEMONEY), sent as H/L halves split at 10^8
+		public long Coins;              // coins (stINFO_MINIPROFILE.nCOIN), the same way
+		public int Hearts = 5;          // plays left (stINFO_NOTICEINFO.nCURGAMECNT), at most GameServer.MaxHearts
+		public long LevelPoints;        // the level follows from these (GameServer.LevelOf)
+		public long BestScore;          // this week's best, what the ranking sorts by
+
+		// Options, as stINFO_USEROPTION carries them (0 "on", 1 "off" for the two flags).
+		public int RecMsg;
+		public int RecInviteFriend;
+		public string StatusMsg = string.Empty;
+		public int AutoSyncAddress;
+		public int IsConfirmPhoneNum;
+		public int IsIntegOnGameID;
+		public int IsSyncAddress;
+
+		public List<string> Friends = new List<string>();    // other accounts' IDs
+		public List<Gift> Gifts = new List<Gift>();          // the gift box, newest last
+
+		public Account(string id, string password, string nick)
+		{
+			ID = id;
+			Password = password;
+			Nick = nick;
+		}
+	}
+
+	/// <summary>
+	/// One gift in an account's gift box; GameServer writes it as a stINFO_GIFTBOXMSG.
+	/// </summary>
+	public class Gift
+	{
+		public int Index;               // unique per server (stINFO_GIFTBOXMSG.nLMSGIDX)
+		public string FromID;
+		public string FromNick;
+		public int FromSex;
+		public string FromPhoto = string.Empty;
+		public string Message;
+		public int Amount;
+	}
+}
