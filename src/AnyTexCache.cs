@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// The cache of downloaded textures (photos, avatars), by address.
+/// The cache of downloaded textures (photos, avatars), by the name AvtDownloader fetched them by.
 /// </summary>
 public class AnyTexCache
 {
@@ -11,5 +11,13 @@ public class AnyTexCache
 	public static void TexListReset()
 	{
 		texList.Clear();
+	}
+
+	/// <summary>
+	/// Forgets one texture, so its next request downloads it again (a photo that has changed).
+	/// </summary>
+	public static void TexListDelete(string name)
+	{
+		texList.Remove(name);
 	}
 }

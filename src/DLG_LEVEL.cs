@@ -142,7 +142,7 @@ public class DLG_LEVEL : MonoBehaviour
 			}
 			else if( strBonus[i] == '.' )
 			{
-				numSpr = Function.Load_Image(new Point(41, 25), 1, "RankNum", "RankNumComma", 
+				numSpr = Function.Load_Image(new Point(23, 25), 1, "RankNum", "RankNumComma", 
 				                             "PANEL_MAIN/DLG_LEVEL/P_BONUS", 100, false);
 				
 				numSpr.transform.localPosition = new Vector3( i * 20, 0, 0);

@@ -136,6 +136,9 @@ public class DLG_PAUSE : MonoBehaviour
 		GamePlayMgr.GetInstance().GetTimeOverTextSprite().enabled 	= false;
 		
 		GameSound.Instance.Stop( SOUND_TYPE.SOUND_BGM, GAME_SOUNDIDX.NS_GAME_BGM );
+		GameSound.Instance.Stop( SOUND_TYPE.SOUND_MIDDLE_BGM2, GAME_SOUNDIDX.NS_NO_TIME );
+		_bFeverBGM	= false;
+		_bNoTimeBGM	= false;
 		GamePlayMgr.GetInstance().GameClear();
 
 		if( GamePlayMgr._bIsGuest )

@@ -132,6 +132,7 @@ public class DLG_RANK : MonoBehaviour
 	//=====================================================================================
 	public void Show()
 	{		
+		SetLanguage();
 		_lbOkButton.text	= GAMETEXT.get(GAME_TEXT_IDX.T_B_OK);
 		GameSound.Instance.play( GAME_SOUNDIDX.NS_CHANGE_RANK, 0.0f, false, 1);
 

@@ -120,6 +120,7 @@ public class DLG_RESULT : MonoBehaviour {
 				if(_fScoreAniStartTime + nScoreNumCnt * 0.1f + 2 * nScoreNumCnt * 0.1f <= GamePlayMgr._fSysTime)
 				{
 					SoundBGM.Instance.PlayBGM(50000);
+					_bIsBestScoreStart = false;
 				}
 			}
 		}
@@ -455,7 +456,7 @@ public class DLG_RESULT : MonoBehaviour {
 		{
 			UISprite sprNum;
 
-			sprNum = Function.Load_Image(new Point(25,31), 1, "InfoNum", "InfoNum" + sCoin[i], "PANEL_MAIN/DLG_RESULT/P_COIN", 100);
+			sprNum = Function.Load_Image(new Point(25,31), 1, "InfoNum", sCoin[i] == '.' ? "InfoNumComma" : "InfoNum" + sCoin[i], "PANEL_MAIN/DLG_RESULT/P_COIN", 100);
 			
 			// Centres up to 4 characters: 2 characters sit at -10 and +10, 3 at -20, 0 and +20.
 			// Four or more always start at -30, so longer numbers extend to the right.
@@ -476,6 +477,7 @@ public class DLG_RESULT : MonoBehaviour {
 				sprNum.transform.localPosition = new Vector3((i * 20) - 30,0,0);
 			}
 
+			if(sCoin[i] == '.') { sprNum.enabled = true; _listCoin.Add(sprNum); continue; }
 			AniNumber aniNum = new AniNumber();
 			aniNum.Setting(sprNum, (i *2),0.3f,false);
 			// Experience and coin digits all start after 1 s and differ only in roll length.
@@ -509,7 +511,7 @@ public class DLG_RESULT : MonoBehaviour {
 		{
 			UISprite sprNum;
 			
-			sprNum = Function.Load_Image(new Point(25,31), 1, "InfoNum", "InfoNum" + sExp[i], "PANEL_MAIN/DLG_RESULT/P_EXP", 100);
+			sprNum = Function.Load_Image(new Point(25,31), 1, "InfoNum", sExp[i] == '.' ? "InfoNumComma" : "InfoNum" + sExp[i], "PANEL_MAIN/DLG_RESULT/P_EXP", 100);
 			
 			if(sExp.Length == 1)
 			{
@@ -528,6 +530,7 @@ public class DLG_RESULT : MonoBehaviour {
 				sprNum.transform.localPosition = new Vector3((i * 20) - 30,0,0);
 			}
 			
+			if(sExp[i] == '.') { sprNum.enabled = true; _listExp.Add(sprNum); continue; }
 			AniNumber aniNum = new AniNumber();
 			aniNum.Setting(sprNum, (i *2),0.3f,false);
 			aniNum.Start(1,int.Parse(sExp[i].ToString()),false);
@@ -743,7 +746,7 @@ public class DLG_RESULT : MonoBehaviour {
 		{
 			UISprite sprNum;
 			
-			sprNum = Function.Load_Image(new Point(25,31), 1, "InfoNum", "InfoNum" + sExp[i], "PANEL_MAIN/DLG_RESULT/P_EXP", 100);
+			sprNum = Function.Load_Image(new Point(25,31), 1, "InfoNum", sExp[i] == '.' ? "InfoNumComma" : "InfoNum" + sExp[i], "PANEL_MAIN/DLG_RESULT/P_EXP", 100);
 			
 			if(sExp.Length == 1)
 			{
@@ -783,7 +786,7 @@ public class DLG_RESULT : MonoBehaviour {
 		{
 			UISprite sprNum;
 			
-			sprNum = Function.Load_Image(new Point(25,31), 1, "InfoNum", "InfoNum" + sCoin[i], "PANEL_MAIN/DLG_RESULT/P_COIN", 100);
+			sprNum = Function.Load_Image(new Point(25,31), 1, "InfoNum", sCoin[i] == '.' ? "InfoNumComma" : "InfoNum" + sCoin[i], "PANEL_MAIN/DLG_RESULT/P_COIN", 100);
 			
 			if(sCoin.Length == 1)
 			{

@@ -382,7 +382,7 @@ public class FacebookAddressManager : MonoBehaviour
 	
 	bool FB_isValid()
 	{
-		bool bVaild = false;
+		bool bVaild = FB.IsLoggedIn;
 		SetDebugMessage("Is session valid?: " + bVaild);	
 		
 		return bVaild;
@@ -426,6 +426,7 @@ public class FacebookAddressManager : MonoBehaviour
 		Dictionary<string, string> parameterBuilder = new Dictionary<string, string>();
 		parameterBuilder.Add("to", toID);
 		parameterBuilder.Add("message", msg);
+		FB.AppRequest(msg, toID.Split(','), null, null, null, "", "", null);
 	}	
 	#endregion
 	

@@ -789,7 +789,7 @@ public class GamePlayMgr : MonoBehaviour
 
         if (nComboCnt > 9)
         {
-            _sprSmallCombo_10.spriteName = "SmallComboNum" + (nComboCnt / 10).ToString();
+            _sprSmallCombo_10.spriteName = "SmallComboNum" + (nComboCnt / 10 % 10).ToString();
             _sprSmallCombo_10.enabled = true;
         }
 

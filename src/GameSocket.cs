@@ -87,9 +87,24 @@ public static class GameSocket
 
 	/// <summary>
 	/// Takes the oldest received frame: its id, and its body wrapped as the R_ constructors read
-	/// it. Returns false, with a null buffer, when none is waiting.
+	/// it. Returns false, with a null buffer, when none is waiting. The lobby family's free-money
+	/// replies are not returned: they go to gPTBuffer here, in whatever scene reads.
 	/// </summary>
 	public static bool ReadPacket( out int nId, out ByteBuffer[] bBuffer )
+	{
+		while( take( out nId, out bBuffer ) )
+		{
+			if( nId == (int)PK.R_FREEMONEYSETCOMPLETE )
+				gPTBuffer.rec_FreeMoney( bBuffer );
+			else if( nId == (int)PK.R_FREEMONEYSETERROR )
+				gPTBuffer.rec_FreeMoney_Error( bBuffer );
+			else
+				return true;
+		}
+		return false;
+	}
+
+	static bool take( out int nId, out ByteBuffer[] bBuffer )
 	{
 		lock( _lock )
 		{

@@ -32,8 +32,7 @@ public class InviteFaceBookItem : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Only selecting is handled here. The panel is told only when the item was not already
-	/// selected, so each item counts once.
+	/// The panel is told only when the item's state changes, so each item counts once.
 	/// </summary>
 	public void SetSelect(bool bIsSelect)
 	{
@@ -46,6 +45,12 @@ public class InviteFaceBookItem : MonoBehaviour
 			
 			_info.isSelected = true;
 			
+			SetFocusCheckMark();
+		}
+		else if (_info.isSelected)
+		{
+			PANEL_Invite.Instance.AddItemSelect(false);
+			_info.isSelected = false;
 			SetFocusCheckMark();
 		}
 	}

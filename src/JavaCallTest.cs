@@ -108,7 +108,7 @@ public class JavaCallTest : MonoBehaviour
 				picturePath += "/" + words[i];
 				if(i==1)
 				{
-					pictureLocalPath = words[i];
+					pictureLocalPath = "/" + words[i];
 				}
 				else
 				{

@@ -2,19 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using LitJson;
-using Facebook;
 using SimpleJSON;
-
-/// <summary>
-/// One reward tier row. nISGET 1 adds nRECEIVEGOLD to the gold already received, and 0 marks a tier
-/// not yet received.
-/// </summary>
-public class stINFO_FBINVITEDATA
-{
-	public int nRECEIVEGOLD;
-	public int nISGET;
-	public int nINVITECOUNT;
-}
 
 public class PANEL_Invite : MonoBehaviour 
 {
@@ -395,7 +383,6 @@ public class PANEL_Invite : MonoBehaviour
     {
 		// resultItems needs at least as many entries as the list, and UpdateCheckMark also indexes
 		// four of them.
-		_nSelectCount = lInviteList.Count;
 		for(int i=0;i<lInviteList.Count;++i)
 		{
 			resultItems[i].SetInfo(lInviteList[i]);
@@ -453,19 +440,19 @@ public class PANEL_Invite : MonoBehaviour
         resultItems[3].SetEnableInfo(false);
         // Tiers are 10–29, 30–49, 50–99 and 100 or more. Below 10, nothing is lit. For example, 35
         // lights item 1.
-        if (_nSelectCount >= 10 && _nSelectCount <= 29)
+        if (nFBInviteCount >= 10 && nFBInviteCount <= 29)
         {
             resultItems[0].SetEnableInfo(true);
         }
-        else if (_nSelectCount >= 30 && _nSelectCount <= 49)
+        else if (nFBInviteCount >= 30 && nFBInviteCount <= 49)
         {
             resultItems[1].SetEnableInfo(true);
         }
-        else if (_nSelectCount >= 50 && _nSelectCount <= 99)
+        else if (nFBInviteCount >= 50 && nFBInviteCount <= 99)
         {
             resultItems[2].SetEnableInfo(true);
         }
-        else if (_nSelectCount >= 100)
+        else if (nFBInviteCount >= 100)
         {
             resultItems[3].SetEnableInfo(true);
         }
@@ -529,6 +516,7 @@ public class PANEL_Invite : MonoBehaviour
                 inviteItems[i].SetSelect(false);
             }
         }
+        _bIsSelectAll = !_bIsSelectAll;
     }
 	
 	public void OnKakao()

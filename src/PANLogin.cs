@@ -90,6 +90,7 @@ public class PANLogin : MonoBehaviour
 
 		if (field.Length > 1 && field[0].Equals("0"))
 		{
+			gPTBuffer.bFacebookLogin = false;
 			gPTBuffer.szLoginID = szID;
 			gPTBuffer.szRealPW = szPwd;
 			gPTBuffer.szLoginPW = field[1];
@@ -103,6 +104,24 @@ public class PANLogin : MonoBehaviour
 			PANLoading.Instance.EnableWindow(false);
 			PANMsgBox.Instance.MessageBox(string.Empty, field.Length > 1 ? field[1] : LTEXTMSG.get(LTEXTMSGIDX.ALL_ERR_CANTJOIN_SVR));
 		}
+	}
+
+	/// <summary>
+	/// The Facebook login page of the Android web view ends through JavaCallTest.CallFromJS with the
+	/// account it signed in, as "ID|session id"; a shorter message means the page was left. The
+	/// socket login then goes out as after the web login, for a Facebook account.
+	/// </summary>
+	public void FacebookIdConnection(string szMsg)
+	{
+		string[] field = szMsg.Split('|');
+		if (szMsg.Length < 2 || field.Length < 2)
+			return;
+
+		gPTBuffer.bFacebookLogin = true;
+		gPTBuffer.szLoginID = field[0];
+		gPTBuffer.szLoginPW = field[1];
+		PANLoading.Instance.EnableShow(LOADING_TYPE.CONNECTING, true);
+		SendConnectReq();
 	}
 
 	void SendConnectReq()

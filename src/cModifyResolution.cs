@@ -86,6 +86,3 @@ public class cModifyResolution : MonoBehaviour {
 		}
 	}
 }
-public enum ProcessingType{
-	OnlyResolutionRevision=0, OnlyNguiKindsProcessing, All
-}

@@ -842,6 +842,7 @@ public class gPTBuffer {
         S_INTOSESSIONROOM p = new S_INTOSESSIONROOM();
         p.nSESSIONINDEX = nNo;
         p.szPWD = szPass;
+        p.nALZZAINVITE = bPlatinum_Invite ? 1 : 0;
         p.send();
 	}
 	// ~ 아이템 리스트 요청
@@ -904,7 +905,7 @@ public class gPTBuffer {
 		S_CONNECTREQUEST s_Connect = new S_CONNECTREQUEST();
 		s_Connect.szID = szID;
 		s_Connect.szPWD = szPwd;
-		s_Connect.nCHANNELNO = m_pStMyInfo.nChannel;
+		s_Connect.nCHANNELNO = loginChannel;
         // Same flag encoding as send_Config: invite is 1 when allowed, and the message flags are 1
         // when disabled.
         s_Connect.nINVITESETUP = m_pStMyInfo.bDisInvite ? 0 : 1;

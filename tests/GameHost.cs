@@ -21,6 +21,15 @@ public class GameHost : IDisposable
 		ServerSetProcess.bChecked = false;
 		gPTBuffer.SMSmsg = gPTBuffer.EMAILmsg = gPTBuffer.EMAILtitle = gPTBuffer.FACEBOOKmsg = string.Empty;
 		gPTBuffer.INFO_CONNECT = null;
+		PANEL_Invite.nFBInviteCount = 0;
+		FB.Logout();
+		gPTBuffer._bIsJoinRoom = false;
+		gPTBuffer.QueueSceneName = new string[] { string.Empty, "SCLogin" };
+		gPTBuffer.countryCode = string.Empty;
+		gPTBuffer.myCashMoney = 0;
+		gPTBuffer.bFacebookLogin = false;
+		MyInfoInterface.MYINFO = null;
+		gPTBuffer.GameStartInfo = null;
 		Scenes.Register();
 	}
 

@@ -8,8 +8,12 @@
 //     --maintenance "text"    the in-process server answers "under maintenance" with this text
 //     --outdated              the in-process server answers "outdated" to the version check
 //     --screen WxH            the screen size (default 960x640)
+//     --country CODE          the country code the in-process server answers (default ID, the home country)
+//     --fb-user ID            the Facebook stand-in signs in as this user id (default: sign-in fails)
+//     --fb-pick ID,ID...      the ids the Facebook friend picker answers with (default: none, as if cancelled)
 //
 // Commands: show | click PATH | type PATH TEXT | key KEYCODE | wait SECONDS | quit
+//           device METHOD [ARG]   the Android device calls back the bridge object JavaCallTest
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -24,6 +28,7 @@ public static class Program
 		GameServer gameServer = null;
 		string maintenance = null;
 		bool outdated = false;
+		string country = null;
 		for (int i = 0; i < args.Length; i++)
 		{
 			string value = i + 1 < args.Length ? args[i + 1] : string.Empty;
@@ -34,6 +39,9 @@ public static class Program
 			case "--server": server = value; i++; break;
 			case "--maintenance": maintenance = value; i++; break;
 			case "--outdated": outdated = true; break;
+			case "--country": country = value; i++; break;
+			case "--fb-user": FB.StandInUserId = value; i++; break;
+			case "--fb-pick": FB.StandInPicked.AddRange(value.Split(',')); i++; break;
 			case "--screen":
 				string[] size = value.Split('x');
 				Engine.ScreenWidth = int.Parse(size[0]);
@@ -63,6 +71,8 @@ public static class Program
 			}
 			if (outdated)
 				gameServer.VersionAnswer = "N";
+			if (country != null)
+				gameServer.CountryCode = country;
 			gameServer.Start();
 			Engine.WebPort = gameServer.WebPort;
 			Engine.SocketPort = gameServer.SocketPort;
@@ -112,10 +122,17 @@ public static class Program
 		case "wait":
 			Engine.Run(float.Parse(word[1], System.Globalization.CultureInfo.InvariantCulture));
 			return !Engine.QuitRequested;
+		case "device":
+			GameObject bridge = GameObject.Find("JavaCallTest");
+			if (bridge == null || word.Length < 2)
+				Console.WriteLine("no JavaCallTest in this scene, or no method");
+			else
+				bridge.SendMessage(word[1], word.Length > 2 ? word[2] : string.Empty);
+			break;
 		case "quit":
 			return false;
 		default:
-			Console.WriteLine("commands: show | click PATH | type PATH TEXT | key KEYCODE | wait SECONDS | quit");
+			Console.WriteLine("commands: show | click PATH | type PATH TEXT | key KEYCODE | wait SECONDS | device METHOD [ARG] | quit");
 			return true;
 		}
 		Engine.Run(0.5f);
@@ -134,14 +151,17 @@ public static class Program
 			UIInput input = go.GetComponent<UIInput>();
 			UILabel label = go.GetComponent<UILabel>();
 			UISprite sprite = go.GetComponent<UISprite>();
+			UITexture texture = go.GetComponent<UITexture>();
 			if (input != null)
 				Console.WriteLine(path + "  <input> " + input.text);
 			else if (go.GetComponent<UIButtonMessage>() != null)
-				Console.WriteLine(path + "  <button>");
+				Console.WriteLine(path + "  <button>" + (go.GetComponent<UIButton>() != null && !go.GetComponent<UIButton>().isEnabled ? " (disabled)" : string.Empty));
 			else if (label != null && label.enabled && (go.transform.parent == null || go.transform.parent.GetComponent<UIInput>() == null))
 				Console.WriteLine(path + "  \"" + label.text + "\"");
 			else if (sprite != null && sprite.enabled)
 				Console.WriteLine(path + "  [" + sprite.spriteName + "]");
+			else if (texture != null && texture.enabled)
+				Console.WriteLine(path + "  {" + (texture.mainTexture != null ? texture.mainTexture.name : string.Empty) + "}");
 		}
 	}
 }

@@ -9,6 +9,9 @@ public static partial class Scenes
 	{
 		Engine.RegisterScene("SCLogin", SCLogin);
 		Engine.RegisterScene("SCMainHome", SCMainHome);
+		Engine.RegisterScene("GamePlay", GamePlay);
+		Engine.RegisterScene("SCFriends", SCFriends);
+		RegisterMyInfo();
 	}
 
 	// The message box and the loading overlay that every scene holds.
@@ -58,6 +61,7 @@ public static partial class Scenes
 
 		DonDestoryObj version = Add<DonDestoryObj>(null, "Version");
 		version.ultest = Label(version.gameObject, "Label");
+		Bridge();
 	}
 
 	static void SCMainHome()
@@ -65,6 +69,8 @@ public static partial class Scenes
 		GameObject system = Obj(null, "System");
 		system.AddComponent<MainHomeSocketProcess>();
 
-		UIRootWithPanels();
+		GameObject root = UIRootWithPanels();
+		HomeBars(system, root);
+		InviteFromHome();
 	}
 }

@@ -12,6 +12,9 @@ namespace GameServerStub
 		public string Email = string.Empty;
 		public int Sex;                 // 0 male, 1 female, as the records count it
 		public string Photo = string.Empty;
+		public string PendingPhoto = string.Empty;   // the last uploaded photo's stored name (GameServer.MyInfo.cs)
+		public int PhotoWaitState;      // stINFO_PHOTOINFO.nWAITSTATE: 0 none, 2 waiting for approval, 3 approved, 4 rejected
+		public string PushDeviceId = string.Empty;   // the device registered for push messages (4079); empty: none
 
 		public long GameMoney;          // gold (stINFO_MINIPROFILE.nGAMEMONEY), sent as H/L halves split at 10^8
 		public long Coins;              // coins (stINFO_MINIPROFILE.nCOIN), the same way
@@ -30,6 +33,8 @@ namespace GameServerStub
 
 		public List<string> Friends = new List<string>();    // other accounts' IDs
 		public List<Gift> Gifts = new List<Gift>();          // the gift box, newest last
+		public List<string> InvitedFacebookIds = new List<string>();  // Facebook friends invited (the invite reward address)
+		public int ReportedInviteCount;  // the invite count the game last reported (4096)
 
 		public Account(string id, string password, string nick)
 		{

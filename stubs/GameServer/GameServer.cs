@@ -97,6 +97,10 @@ namespace GameServerStub
 			AddGift(a, "gm", "GM", 0, "Welcome gift", 1000);
 
 			Handlers[4002] = OnConnectReq;
+			RegisterFriends();
+			RegisterLobby();
+			RegisterMyInfo();
+			RegisterGamePlay();
 		}
 
 		public Account AddAccount(string id, string password, string nick)
@@ -214,6 +218,8 @@ namespace GameServerStub
 		{
 			string path = ctx.Request.Url.AbsolutePath.Trim('/').ToLower();
 			NameValueCollection q = ctx.Request.QueryString;
+			if (AnswerPhoto(ctx, path))
+				return;
 			string body = null;
 			try
 			{
@@ -277,6 +283,12 @@ namespace GameServerStub
 				return null;
 			case WEBURL.REQ_LOGIN:
 				return Page(WebLogin(q["userid"] ?? string.Empty, q["userpw"] ?? string.Empty));
+			case WEBURL.REQ_USER_ONCASH:
+				return OnCash(q);
+			case WEBURL.REQ_GET_CONTRYCODE:
+				return ContryCode(q);
+			case WEBURL.REQ_FBINVITE_REWARD_MOBILE:
+				return InviteReward(q);
 			}
 			return null;
 		}

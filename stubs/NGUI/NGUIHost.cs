@@ -5,7 +5,8 @@ using UnityEngine;
 public static class NGUIHost
 {
 	// NGUI's click: nothing when the object is inactive, its collider is off or its UIButton is disabled;
-	// otherwise OnPress(true), OnPress(false), OnClick sent to the object. Returns whether it was clicked.
+	// otherwise OnPress(true), OnPress(false), OnClick sent to the object, and the mouse button that made
+	// them is seen by Input (down in the next frame, up in the one after). Returns whether it was clicked.
 	public static bool Click(GameObject go)
 	{
 		if (go == null || !go.activeInHierarchy) return false;
@@ -13,6 +14,7 @@ public static class NGUIHost
 		if (col != null && !col.enabled) return false;
 		UIButton button = go.GetComponent<UIButton>();
 		if (button != null && !button.isEnabled) return false;
+		Engine.Click(Engine.MousePosition);
 		UICamera.selectedObject = go;
 		go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
 		go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);

@@ -1,5 +1,5 @@
 // Stand-in for Unity 4's engine API (AndroidJavaObject, AndroidJavaClass), written for this project; not the vendor's code.
-// There is no Java VM here: each Call is recorded in AndroidJavaObject.Calls and does nothing else.
+// There is no Java VM here: each Call is recorded in AndroidJavaObject.Calls and printed, and does nothing else.
 using System;
 using System.Collections.Generic;
 
@@ -29,6 +29,7 @@ namespace UnityEngine
 			r.methodName = methodName;
 			r.args = args ?? new object[0];
 			lock (Calls) Calls.Add(r);
+			Engine.Print("[Android] ", methodName + "(" + string.Join(", ", r.args) + ")");
 		}
 
 		public ReturnType Call<ReturnType>(string methodName, params object[] args)

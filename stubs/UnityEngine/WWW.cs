@@ -1,5 +1,6 @@
 // Stand-in for Unity 4's engine API (WWW, WWWForm): real HTTP with System.Net.Http on a background task,
-// every URL mapped through Engine.MapUrl. Written for this project; not the vendor's code.
+// every URL mapped through Engine.MapUrl; a file:// address reads the local file. Written for this project;
+// not the vendor's code.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -35,6 +36,15 @@ namespace UnityEngine
 		WWW(string url, byte[] postData, Dictionary<string, string> headers, WWWForm form)
 		{
 			m_Url = url;
+			// A file:// address reads the local file, as Unity's WWW does.
+			Uri file;
+			if (postData == null && url != null && url.StartsWith("file://", StringComparison.OrdinalIgnoreCase) && Uri.TryCreate(url, UriKind.Absolute, out file))
+			{
+				try { m_Bytes = File.ReadAllBytes(file.LocalPath); }
+				catch (Exception e) { m_Error = "Couldn't open file " + file.LocalPath + ": " + e.Message; }
+				m_Done = true;
+				return;
+			}
 			string mapped = Engine.MapUrl(url);
 			HttpRequestMessage req;
 			try
