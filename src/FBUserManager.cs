@@ -46,4 +46,17 @@ public class FBUserManager
 	{
 		return friends.Count;
 	}
+
+	/// <summary>
+	/// The first friend with this name, or null.
+	/// </summary>
+	public FBUserInfo Find(string name)
+	{
+		foreach (FBUserInfo info in friends)
+		{
+			if (info.name.Equals(name))
+				return info;
+		}
+		return null;
+	}
 }

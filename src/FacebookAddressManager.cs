@@ -345,17 +345,19 @@ public class FacebookAddressManager : MonoBehaviour
 		}
 		
 		Debug.Log("request me info...");	
+		FB.API("/me", Facebook.HttpMethod.GET, delegate(FBResult result) { completionHandler(result.Error, LitJson.JsonMapper.ToObject(result.Text)); });
 	}
 	
 	void FB_friends()
 	{
 		Debug.Log("request friends info...");	
+		FB.API("/me/friends", Facebook.HttpMethod.GET, delegate(FBResult result) { friendsCompletionHandler(result.Error, LitJson.JsonMapper.ToObject(result.Text)); });
 	}	
 
 
 	void FB_initialize()
 	{
-		
+		FB.Init(null, facebook_APP_ID);
 	}
 	
 	
@@ -368,11 +370,14 @@ public class FacebookAddressManager : MonoBehaviour
 			Debug.Log("Already login ...");
 			return;
 		}
+		FB.Login("email", delegate(FBResult result) { if(FB.IsLoggedIn) facebookLogin(); else facebookLoginFailed(result.Error); });
 	}
 	
 	
 	void FB_logout()
 	{
+		FB.Logout();
+		facebookDidLogoutEvent();
 	}
 	
 	
@@ -401,6 +406,7 @@ public class FacebookAddressManager : MonoBehaviour
 			return;
 		
 		SetDebugMessage("send message...");	
+		FB.API("/me/feed", Facebook.HttpMethod.POST, delegate(FBResult result) { postMessageHandler(result.Error, LitJson.JsonMapper.ToObject(result.Text)); }, new Dictionary<string, string>() { { "message", msg } });
 	}
 	
 	

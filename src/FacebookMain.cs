@@ -1,5 +1,4 @@
 using UnityEngine;
-using Facebook.MiniJSON;
 
 /// <summary>
 /// Drives the profile scene. Profile and friend results come back as key/value pairs through
@@ -55,6 +54,7 @@ public class FacebookMain : MonoBehaviour {
 		friend_name 			= string.Empty; 		
 		friend_picture_url 		= string.Empty; 		
 
+		JavaCallTest.Instance.OnCallBackPhoneBookDB += AddPhoneBook;
 		OnGetPhoneDB();
 
 		facebook_APP_ID		= gPTBuffer.FacebookAppId;
@@ -460,6 +460,7 @@ public class FacebookMain : MonoBehaviour {
 		if( FB_isValid() )
 		{
 			SetMessage( "request me info..." );
+			FB.API( "/me", Facebook.HttpMethod.GET, delegate( FBResult result ) { completionHandler( result.Error, LitJson.JsonMapper.ToObject( result.Text ) ); } );
 		}else{
 			// Login이 되어 있지 않다면... Login 하자.
 			FB_login();
@@ -470,11 +471,13 @@ public class FacebookMain : MonoBehaviour {
 	void FB_friends()
 	{
 		SetMessage( "request friends info..." );
+		FB.API( "/me/friends", Facebook.HttpMethod.GET, delegate( FBResult result ) { friendsCompletionHandler( result.Error, LitJson.JsonMapper.ToObject( result.Text ) ); } );
 	}
 	
 	
 	void FB_initialize()
 	{
+		FB.Init( null, facebook_APP_ID );
 	}
 	
 	
@@ -488,10 +491,13 @@ public class FacebookMain : MonoBehaviour {
 			return;
 		}
 
+		FB.Login( "email", delegate( FBResult result ) { if( FB.IsLoggedIn ) facebookLogin(); else facebookLoginFailed( result.Error ); } );
 	}
 
 	void FB_logout()
 	{
+		FB.Logout();
+		facebookDidLogoutEvent();
 	}
 	
 	void FB_GetSessioToken()
@@ -499,12 +505,12 @@ public class FacebookMain : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Also overwrites ulMessage, replacing any text a caller set just before the call.
+	/// Also writes the answer to the debug line.
 	/// </summary>
 	bool FB_isValid()
 	{
-		bool	bResult	= false;
-		ulMessage.text	= "Is session valid?: " + bResult;
+		bool	bResult	= FB.IsLoggedIn;
+		ulDebug.text	= "Is session valid?: " + bResult;
 		return bResult;
 	}
 
@@ -528,6 +534,7 @@ public class FacebookMain : MonoBehaviour {
 		}
 		
 		SetDebugMessage( "send message..." );
+		FB.API( "/me/feed", Facebook.HttpMethod.POST, delegate( FBResult result ) { postMessageHandler( result.Error, LitJson.JsonMapper.ToObject( result.Text ) ); }, new System.Collections.Generic.Dictionary<string, string>() { { "message", msg } } );
 	}
 
 	void FB_invite_message( string msg )
@@ -557,6 +564,7 @@ public class FacebookMain : MonoBehaviour {
 		
 		
 		SetDebugMessage( "send message..." );
+		FB.AppRequest( msg, new string[] { selectFriendID }, null, null, null, "", "", delegate( FBResult result ) { if( result.Error == null ) facebookDialogCompletedWithUrl( result.Text ); else facebookDialogFailed( result.Error ); } );
 	}
 	#endregion
 
@@ -600,7 +608,7 @@ public class FacebookMain : MonoBehaviour {
 		ResetPhoneBook();
 			
 		// 스마트폰 전화번호부 데이터 받아오기...
-		JavaCallTest.Instance.activity.Call( "GetContactDatas", "SetPhoneBookDB" );
+		if( gPTBuffer.isPlatformAndroid() ) JavaCallTest.Instance.activity.Call( "GetContactDatas", "SetPhoneBookDB" );
 	}
 	
 	#endregion

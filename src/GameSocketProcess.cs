@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 /// <summary>
 /// The game-socket work of the GamePlay scene: the start of a new round on a restart (4073) and the
@@ -25,14 +26,24 @@ public class GameSocketProcess : MonoBehaviour
 
 	public void SendGameStart()
 	{
+		SendGameStartReq(new List<stINFO_EQUIPPLAYITEM>());
+		Wait(4073);
+	}
+
+	/// <summary>
+	/// The start request (4073) with the items taken into the round: none on a restart, the chosen
+	/// boosters from the home's start (MainHomeSocketProcess).
+	/// </summary>
+	public static void SendGameStartReq(List<stINFO_EQUIPPLAYITEM> lItems)
+	{
 		S_INFO_GAMESTARTREQ p = new S_INFO_GAMESTARTREQ();
 		p.szID = gPTBuffer.szLoginID;
 		p.szSID = gPTBuffer.szLoginPW;
 		p.nLANG = (int)gPTBuffer.curLanguage;
 		p.szGAMECODE = gPTBuffer.GetGameCode();
+		p.lEQUIPITEM = lItems;
 		p.nDEVICETYPE = gPTBuffer.GET_DEVICETYPE_CODE();
 		p.send();
-		Wait(4073);
 	}
 
 	public void SendGameResult()

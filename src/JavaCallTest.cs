@@ -421,6 +421,7 @@ public class JavaCallTest : MonoBehaviour
 	
 	public void OpenOtherApp(string szGameCode)
 	{
+		if(activeInitialize == false) return;
 		openAppCode = szGameCode;
 		marketAppURL = string.Empty;
 
@@ -482,6 +483,7 @@ public class JavaCallTest : MonoBehaviour
 
 	void OpenOtherAppFromGameCode(APPInfoIcon appInfo)
 	{
+		if(activeInitialize == false) return;
 		openAppCode = appInfo.gameCode;
 		
 		int iGameCode = System.Convert.ToInt32(openAppCode);

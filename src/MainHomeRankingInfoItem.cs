@@ -1,14 +1,6 @@
 using UnityEngine;
 using System;
 
-public enum RankingBarMode 
-{ 
-	ReqLinkMessage,
-	RankingInfo,
-	GoldBox,
-	End
-}
-
 /// <summary>
 /// One row of the home-screen ranking list, shown in one of three layouts picked by RankingBarMode:
 /// a link-friends prompt, a ranked friend, or a received gift box.
@@ -285,6 +277,7 @@ public class MainHomeRankingInfoItem : MonoBehaviour
 		}				
 		else 
 		{					
+			usGoldSend.gameObject.SetActive(true);
 			usGoldSend.enabled = true;			
 			this.RefreshHeartInfo();
 		}		

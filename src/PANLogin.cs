@@ -30,6 +30,11 @@ public class PANLogin : MonoBehaviour
 		uiPW.text = szPwd;
 	}
 
+	void OnJoin()
+	{
+		PANRegister.Instance.EnableWindow(true);
+	}
+
 	public void OnOK()
 	{
 		if (_nWebLogin == 2)

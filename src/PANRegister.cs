@@ -57,6 +57,10 @@ public class PANRegister : MonoBehaviour
 			}
 			else if (this._scEditPWD.selected)
 			{
+				this._scEditPWDConfirm.selected = true;
+			}
+			else if (this._scEditPWDConfirm.selected)
+			{
 				this._scEditEMAIL.selected = true;
 			}
 			else if (this._scEditEMAIL.selected)
@@ -219,6 +223,11 @@ public class PANRegister : MonoBehaviour
 			return;
 		}
 		this.szPwd = this._scEditPWD.text.ToLower();
+		if (!this.szPwd.Equals(this._scEditPWDConfirm.text.ToLower()))
+		{
+			PANMsgBox.Instance.MessageBox(string.Empty, LTEXTMSG.get(LTEXTMSGIDX.REGISTER_ERR_INPUT_PWDCONFIRM));
+			return;
+		}
 		if (!this.InfoCheck(INFOCHECK.EMAIL, this._scEditEMAIL.text))
 		{
 			PANMsgBox.Instance.MessageBox(string.Empty, LTEXTMSG.get(LTEXTMSGIDX.REGISTER_ERR_INPUT_EMAIL));
@@ -315,7 +324,7 @@ public class PANRegister : MonoBehaviour
 			}
 			for (int i = 0; i < array.Length; i++)
 			{
-				int hashCode = array[i].GetHashCode();
+				int hashCode = array[i];
 				if ((hashCode < 97 || hashCode > 122) && (hashCode < 48 || hashCode > 57) && (hashCode < 65 || hashCode > 90))
 				{
 					return false;
@@ -329,7 +338,7 @@ public class PANRegister : MonoBehaviour
 			}
 			for (int j = 0; j < array.Length; j++)
 			{
-				int hashCode2 = array[j].GetHashCode();
+				int hashCode2 = array[j];
 				if ((hashCode2 < 97 || hashCode2 > 122) && (hashCode2 < 48 || hashCode2 > 57) && (hashCode2 < 65 || hashCode2 > 90))
 				{
 					return false;
@@ -343,7 +352,7 @@ public class PANRegister : MonoBehaviour
 			}
 			for (int k = 0; k < array.Length; k++)
 			{
-				int hashCode3 = array[k].GetHashCode();
+				int hashCode3 = array[k];
 				if (hashCode3 < 48 || hashCode3 > 57)
 				{
 					return false;
@@ -357,7 +366,7 @@ public class PANRegister : MonoBehaviour
 			}
 			for (int l = 0; l < array.Length; l++)
 			{
-				int hashCode4 = array[l].GetHashCode();
+				int hashCode4 = array[l];
 				if (hashCode4 < 48 || hashCode4 > 57)
 				{
 					return false;
@@ -374,7 +383,7 @@ public class PANRegister : MonoBehaviour
 			int num2 = 0;
 			for (int m = 0; m < array.Length; m++)
 			{
-				int hashCode5 = array[m].GetHashCode();
+				int hashCode5 = array[m];
 				if ((hashCode5 < 97 || hashCode5 > 122) && (hashCode5 < 48 || hashCode5 > 57) && hashCode5 != 95 && hashCode5 != 45 && hashCode5 != 64 && hashCode5 != 46 && (hashCode5 < 65 || hashCode5 > 90))
 				{
 					return false;

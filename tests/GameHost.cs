@@ -30,6 +30,9 @@ public class GameHost : IDisposable
 		gPTBuffer.bFacebookLogin = false;
 		MyInfoInterface.MYINFO = null;
 		gPTBuffer.GameStartInfo = null;
+		MainHomeSelectItem.INFO = null;
+		StoreAppleIAP.eIABStep = IAB_STEP.NONE;
+		GoogleIABEventListener.IABEvent = IAB_EVENT.EVTANIA_RECEIPT_DENIED;
 		Scenes.Register();
 	}
 

@@ -11,9 +11,19 @@
 //     --country CODE          the country code the in-process server answers (default ID, the home country)
 //     --fb-user ID            the Facebook stand-in signs in as this user id (default: sign-in fails)
 //     --fb-pick ID,ID...      the ids the Facebook friend picker answers with (default: none, as if cancelled)
+//     --fb-name NAME          the signed-in Facebook user's name
+//     --fb-friends ID:NAME,...  the signed-in Facebook user's friends
+//     --contacts "#N:name#P:number|..."  the Android device's contacts, as GetContactDatas hands them back
+//     --push-id ID            the registration id the Android device hands back (default: registration fails)
+//     --installed PKG,PKG...  the packages installed on the Android device (default: none)
+//     --picture PATH          the picture file the Android device's album and camera hand back
+//     --cut-time SECONDS      the usage time left that home's cut-time panel is handed (negative: over)
 //
 // Commands: show | click PATH | type PATH TEXT | key KEYCODE | wait SECONDS | quit
-//           device METHOD [ARG]   the Android device calls back the bridge object JavaCallTest
+//           device METHOD [ARG]   the Android device, or the page open in its web view, calls back the
+//                                 bridge object JavaCallTest (e.g. device CallFromJS MESSAGE)
+//           bridge METHOD [ARG]   what screens not in the tree ask of the bridge (RegPushMsg true|false,
+//                                 OpenOtherApp CODE, JavaSMS / JavaEMAIL / JavaCALL TEXT)
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -29,6 +39,7 @@ public static class Program
 		string maintenance = null;
 		bool outdated = false;
 		string country = null;
+		Device device = new Device();
 		for (int i = 0; i < args.Length; i++)
 		{
 			string value = i + 1 < args.Length ? args[i + 1] : string.Empty;
@@ -42,6 +53,20 @@ public static class Program
 			case "--country": country = value; i++; break;
 			case "--fb-user": FB.StandInUserId = value; i++; break;
 			case "--fb-pick": FB.StandInPicked.AddRange(value.Split(',')); i++; break;
+			case "--fb-name": FB.StandInUserName = value; i++; break;
+			case "--fb-friends":
+				foreach (string friend in value.Split(','))
+				{
+					string[] part = friend.Split(new char[] { ':' }, 2);
+					FB.StandInFriends.Add(new KeyValuePair<string, string>(part[0], part.Length > 1 ? part[1] : string.Empty));
+				}
+				i++;
+				break;
+			case "--contacts": device.Contacts.AddRange(value.Split('|')); i++; break;
+			case "--push-id": device.PushId = value; i++; break;
+			case "--installed": device.InstalledApps.AddRange(value.Split(',')); i++; break;
+			case "--picture": device.Picture = value; i++; break;
+			case "--cut-time": Scenes.CutTime = int.Parse(value); i++; break;
 			case "--screen":
 				string[] size = value.Split('x');
 				Engine.ScreenWidth = int.Parse(size[0]);
@@ -53,6 +78,8 @@ public static class Program
 				return 2;
 			}
 		}
+
+		device.Install();
 
 		if (server != null)
 		{
@@ -123,16 +150,19 @@ public static class Program
 			Engine.Run(float.Parse(word[1], System.Globalization.CultureInfo.InvariantCulture));
 			return !Engine.QuitRequested;
 		case "device":
+		case "bridge":
 			GameObject bridge = GameObject.Find("JavaCallTest");
 			if (bridge == null || word.Length < 2)
 				Console.WriteLine("no JavaCallTest in this scene, or no method");
-			else
+			else if (word[0] == "device")
 				bridge.SendMessage(word[1], word.Length > 2 ? word[2] : string.Empty);
+			else
+				bridge.SendMessage(word[1], word.Length < 3 ? null : word[2] == "true" || word[2] == "false" ? (object)bool.Parse(word[2]) : word[2]);
 			break;
 		case "quit":
 			return false;
 		default:
-			Console.WriteLine("commands: show | click PATH | type PATH TEXT | key KEYCODE | wait SECONDS | device METHOD [ARG] | quit");
+			Console.WriteLine("commands: show | click PATH | type PATH TEXT | key KEYCODE | wait SECONDS | device METHOD [ARG] | bridge METHOD [ARG] | quit");
 			return true;
 		}
 		Engine.Run(0.5f);

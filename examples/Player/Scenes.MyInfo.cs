@@ -1,6 +1,6 @@
 // The host example's scene table: the my-info screen (SCMyInfo), the top and bottom bars of the lobby
 // scenes, the Android bridge object, and the lobby scenes whose own screen code is not in the tree
-// (SCNews, SCOption, SCOtherGames, SCStore), which hold the bars only.
+// (SCNews, SCOption, SCStore), which hold the bars only; SCOtherGames is in Scenes.OtherGames.cs.
 using UnityEngine;
 using static SceneKit;
 
@@ -11,7 +11,7 @@ public static partial class Scenes
 		Engine.RegisterScene("SCMyInfo", SCMyInfo);
 		Engine.RegisterScene("SCNews", () => BarsOnly<NewsSocketProcess>());
 		Engine.RegisterScene("SCOption", () => BarsOnly<OptionSocketProcess>());
-		Engine.RegisterScene("SCOtherGames", () => BarsOnly<OtherGamesSocketProcess>());
+		Engine.RegisterScene("SCOtherGames", SCOtherGames);
 		Engine.RegisterScene("SCStore", SCStore);
 	}
 

@@ -11,6 +11,7 @@ public static partial class Scenes
 		Engine.RegisterScene("SCMainHome", SCMainHome);
 		Engine.RegisterScene("GamePlay", GamePlay);
 		Engine.RegisterScene("SCFriends", SCFriends);
+		Engine.RegisterScene("SCProfile", SCProfile);
 		RegisterMyInfo();
 	}
 
@@ -52,6 +53,7 @@ public static partial class Scenes
 		login.uiID = Input(login.gameObject, "Input_ID");
 		login.uiPW = Input(login.gameObject, "Input_PW", true);
 		Button(login.gameObject, "Button_OK", login.gameObject, "OnOK", "OK");
+		RegisterForm(system, root, login);
 
 		PANEL_QAReconnect reconnect = Add<PANEL_QAReconnect>(root, "PANEL_QAReconnect");
 		reconnect.goWindow = Obj(reconnect.gameObject, "Window");
@@ -71,6 +73,7 @@ public static partial class Scenes
 
 		GameObject root = UIRootWithPanels();
 		HomeBars(system, root);
+		MainHome(system, root);
 		InviteFromHome();
 	}
 }

@@ -5,6 +5,12 @@ using System.Collections.Generic;
 using System.Text;
 
 public delegate void FacebookDelegate(FBResult result);
+public delegate void InitDelegate();
+
+namespace Facebook
+{
+	public enum HttpMethod { GET, POST, DELETE }
+}
 
 public class FBResult
 {
@@ -27,21 +33,32 @@ public static class FB
 {
 	// ---- The run's data (set by the host or a test) ----
 
-	/// <summary>The Facebook user id that Login signs in as; empty: login fails.</summary>
+	/// <summary>The Facebook user id that Login signs in as (empty: login fails), and the user's name.</summary>
 	public static string StandInUserId = string.Empty;
 	public static string StandInUserName = string.Empty;
-	/// <summary>The friends the friend picker offers, and the ids the user picks in it.</summary>
+	/// <summary>The user's friends (id, name), and the ids the user picks in the friend picker.</summary>
 	public static List<KeyValuePair<string, string>> StandInFriends = new List<KeyValuePair<string, string>>();
 	public static List<string> StandInPicked = new List<string>();
 
 	/// <summary>Every request sent: (message, recipients).</summary>
 	public static readonly List<KeyValuePair<string, string[]>> SentRequests = new List<KeyValuePair<string, string[]>>();
+	/// <summary>Every message posted to the signed-in user's wall.</summary>
+	public static readonly List<string> Posts = new List<string>();
 
 	static string s_UserId = string.Empty;
 	static int s_RequestNo;
 
 	public static bool IsLoggedIn { get { return s_UserId.Length > 0; } }
 	public static string UserId { get { return s_UserId; } }
+	public static string AppId { get; private set; }
+
+	/// <summary>Keeps the app id; nothing else needs setting up here.</summary>
+	public static void Init(InitDelegate onInitComplete, string appId)
+	{
+		AppId = appId;
+		if (onInitComplete != null)
+			onInitComplete();
+	}
 
 	public static void Login(string scope = "", FacebookDelegate callback = null)
 	{
@@ -86,11 +103,48 @@ public static class FB
 			return;
 		}
 		SentRequests.Add(new KeyValuePair<string, string[]>(message, receivers));
+		System.Console.WriteLine("[Facebook] request to " + string.Join(",", receivers) + ": " + message);
 		StringBuilder sb = new StringBuilder("{\"request\":\"" + (++s_RequestNo) + "\",\"to\":[");
 		for (int i = 0; i < receivers.Length; i++)
 			sb.Append(i > 0 ? "," : string.Empty).Append('"').Append(receivers[i]).Append('"');
 		sb.Append("]}");
 		Answer(callback, new FBResult(sb.ToString(), null));
+	}
+
+	/// <summary>
+	/// The Graph API for what the game asks, as the signed-in user: "/me" answers {"id","name"},
+	/// "/me/friends" answers {"data":[{"id","name"},...]} from StandInFriends, and a POST to "/me/feed"
+	/// keeps formData["message"] in Posts and answers {"id":"USERID_N"}. Anything else is an error.
+	/// </summary>
+	public static void API(string query, Facebook.HttpMethod method, FacebookDelegate callback = null, Dictionary<string, string> formData = null)
+	{
+		string text = null;
+		if (!IsLoggedIn)
+		{
+			Answer(callback, new FBResult(string.Empty, "Not logged in"));
+			return;
+		}
+		if (query == "/me" && method == Facebook.HttpMethod.GET)
+			text = "{\"id\":" + Quote(s_UserId) + ",\"name\":" + Quote(StandInUserName) + "}";
+		else if (query == "/me/friends" && method == Facebook.HttpMethod.GET)
+		{
+			StringBuilder sb = new StringBuilder("{\"data\":[");
+			for (int i = 0; i < StandInFriends.Count; i++)
+				sb.Append(i > 0 ? "," : string.Empty).Append("{\"id\":").Append(Quote(StandInFriends[i].Key)).Append(",\"name\":").Append(Quote(StandInFriends[i].Value)).Append('}');
+			text = sb.Append("]}").ToString();
+		}
+		else if (query == "/me/feed" && method == Facebook.HttpMethod.POST && formData != null && formData.ContainsKey("message"))
+		{
+			Posts.Add(formData["message"]);
+			System.Console.WriteLine("[Facebook] post to the wall of " + s_UserId + ": " + formData["message"]);
+			text = "{\"id\":" + Quote(s_UserId + "_" + Posts.Count) + "}";
+		}
+		Answer(callback, text != null ? new FBResult(text, null) : new FBResult(string.Empty, "Unsupported request " + query));
+	}
+
+	static string Quote(string s)
+	{
+		return System.Web.HttpUtility.JavaScriptStringEncode(s, true);
 	}
 
 	static void Answer(FacebookDelegate callback, FBResult result)

@@ -1,5 +1,6 @@
 // Plain stand-in for the game's web and socket servers, written for this project: one account as the
 // stand-in keeps it in memory (never saved). Not the maker's server code.
+using System;
 using System.Collections.Generic;
 
 namespace GameServerStub
@@ -18,7 +19,7 @@ namespace GameServerStub
 
 		public long GameMoney;          // gold (stINFO_MINIPROFILE.nGAMEMONEY), sent as H/L halves split at 10^8
 		public long Coins;              // coins (stINFO_MINIPROFILE.nCOIN), the same way
-		public int Hearts = 5;          // plays left (stINFO_NOTICEINFO.nCURGAMECNT), at most GameServer.MaxHearts
+		public int Hearts = 5;          // plays left (stINFO_NOTICEINFO.nCURGAMECNT), at most GameServer.MaxHearts but for gifted ones
 		public long LevelPoints;        // the level follows from these (GameServer.LevelOf)
 		public long BestScore;          // this week's best, what the ranking sorts by
 
@@ -33,6 +34,7 @@ namespace GameServerStub
 
 		public List<string> Friends = new List<string>();    // other accounts' IDs
 		public List<Gift> Gifts = new List<Gift>();          // the gift box, newest last
+		public Dictionary<string, DateTime> HeartSent = new Dictionary<string, DateTime>();  // friend ID → when the last heart went to them (4085)
 		public List<string> InvitedFacebookIds = new List<string>();  // Facebook friends invited (the invite reward address)
 		public int ReportedInviteCount;  // the invite count the game last reported (4096)
 

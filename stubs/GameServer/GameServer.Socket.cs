@@ -145,7 +145,7 @@ namespace GameServerStub
 			return o;
 		}
 
-		/// <summary>The account and its friends, best score first, ranked from 1. A heart can be sent to each friend.</summary>
+		/// <summary>The account and its friends, best score first, ranked from 1. A heart can be sent to a friend unless one was sent within HeartResendSeconds (GameServer.MainHome.cs).</summary>
 		public List<stINFO_RANKINFO> Ranking(Account a)
 		{
 			List<Account> members = new List<Account> { a };
@@ -169,8 +169,8 @@ namespace GameServerStub
 				r.nSEX = m.Sex;
 				r.nPOINT_H = High(m.BestScore);
 				r.nPOINT_L = Low(m.BestScore);
-				r.nISSENDGAMECNT = m == a ? 0 : 1;
-				r.nREMAININGTIME = 0;
+				r.nREMAININGTIME = m == a ? 0 : HeartWait(a, m);
+				r.nISSENDGAMECNT = m == a || r.nREMAININGTIME > 0 ? 0 : 1;
 				list.Add(r);
 			}
 			return list;
@@ -227,6 +227,12 @@ namespace GameServerStub
 				return;
 			}
 
+			conn.Send(4002, MainInfo(a));
+		}
+
+		/// <summary>The body of R_INFO_CONNECTREQ, which R_INFO_MAININFOREQ (4010) shares.</summary>
+		ByteBuffer MainInfo(Account a)
+		{
 			ByteBuffer b = new ByteBuffer();
 			lock (Lock)
 			{
@@ -242,7 +248,7 @@ namespace GameServerStub
 					GiftBoxMsg(g).get(b);
 				NoticeInfo(a).get(b);
 			}
-			conn.Send(4002, b);
+			return b;
 		}
 	}
 }

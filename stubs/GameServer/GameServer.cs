@@ -101,6 +101,7 @@ namespace GameServerStub
 			RegisterLobby();
 			RegisterMyInfo();
 			RegisterGamePlay();
+			RegisterMainHome();
 		}
 
 		public Account AddAccount(string id, string password, string nick)
@@ -220,6 +221,7 @@ namespace GameServerStub
 			NameValueCollection q = ctx.Request.QueryString;
 			if (AnswerPhoto(ctx, path))
 				return;
+			if (AnswerFacebookPicture(ctx, path)) return;
 			string body = null;
 			try
 			{
@@ -281,6 +283,8 @@ namespace GameServerStub
 				case "3": return Page(InviteFacebook);
 				}
 				return null;
+			case WEBURL.REQ_REGISTER:
+				return Join(q);
 			case WEBURL.REQ_LOGIN:
 				return Page(WebLogin(q["userid"] ?? string.Empty, q["userpw"] ?? string.Empty));
 			case WEBURL.REQ_USER_ONCASH:

@@ -768,7 +768,7 @@ namespace UnityEngine
 			return list;
 		}
 
-		// One frame: pending level load, Start of new behaviours, Update, Invokes, coroutines, LateUpdate, end-of-frame destroys.
+		// One frame: pending level load, Start of new behaviours, the device's messages (UnitySendMessage), Update, Invokes, coroutines, LateUpdate, end-of-frame destroys.
 		public static void Frame(float deltaTime = FrameTime)
 		{
 			if (s_PendingLevel != null)
@@ -792,6 +792,7 @@ namespace UnityEngine
 				mb.m_Started = true;
 				CallLifecycle(mb, "Start");
 			}
+			AndroidJavaObject.DeliverMessages();
 			foreach (MonoBehaviour mb in LiveBehaviours())
 				if (mb.m_Started && mb.m_Live) CallLifecycle(mb, "Update");
 			RunInvokes();
@@ -865,6 +866,7 @@ namespace UnityEngine
 			OpenedUrls.Clear();
 			lock (Exceptions) Exceptions.Clear();
 			lock (AndroidJavaObject.Calls) AndroidJavaObject.Calls.Clear();
+			AndroidJavaObject.ResetDevice();
 			PlayerPrefs.Forget();
 		}
 	}
