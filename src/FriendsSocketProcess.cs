@@ -24,6 +24,11 @@ public class FriendsSocketProcess : MonoBehaviour
 	/// </summary>
 	public void PP_FBInviteInfo()
 	{
+		SendFBInviteInfo();
+	}
+
+	public static void SendFBInviteInfo()
+	{
 		S_INFO_FBINVITEINFO p = new S_INFO_FBINVITEINFO();
 		p.szID = gPTBuffer.szLoginID;
 		p.szSID = gPTBuffer.szLoginPW;
@@ -37,6 +42,11 @@ public class FriendsSocketProcess : MonoBehaviour
 	/// Tells the server how many Facebook friends were invited in this session (4096).
 	/// </summary>
 	public void Req_FBInviteCount()
+	{
+		SendFBInviteCount();
+	}
+
+	public static void SendFBInviteCount()
 	{
 		S_INFO_FBINVITECOUNT p = new S_INFO_FBINVITECOUNT();
 		p.szID = gPTBuffer.szLoginID;

@@ -24,13 +24,7 @@ public class MainHomeSocketProcess : MonoBehaviour
 	/// </summary>
 	public void PP_FBInviteInfo()
 	{
-		S_INFO_FBINVITEINFO p = new S_INFO_FBINVITEINFO();
-		p.szID = gPTBuffer.szLoginID;
-		p.szSID = gPTBuffer.szLoginPW;
-		p.nLANG = (int)gPTBuffer.curLanguage;
-		p.szGAMECODE = gPTBuffer.GetGameCode();
-		p.szFACEBOOKIDNO = FB.UserId;
-		p.send();
+		FriendsSocketProcess.SendFBInviteInfo();
 	}
 
 	/// <summary>
@@ -38,14 +32,7 @@ public class MainHomeSocketProcess : MonoBehaviour
 	/// </summary>
 	public void Req_FBInviteCount()
 	{
-		S_INFO_FBINVITECOUNT p = new S_INFO_FBINVITECOUNT();
-		p.szID = gPTBuffer.szLoginID;
-		p.szSID = gPTBuffer.szLoginPW;
-		p.nLANG = (int)gPTBuffer.curLanguage;
-		p.szGAMECODE = gPTBuffer.GetGameCode();
-		p.nINVITECNT = PANEL_Invite.nFBInviteCount;
-		p.szFACEBOOKIDNO = FB.UserId;
-		p.send();
+		FriendsSocketProcess.SendFBInviteCount();
 	}
 
 	/// <summary>
