@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// Runs the HUD's and the result dialog's sprite animations (GamePlayMgr.g_AniMgr) on the game
 /// clock that GamePlayMgr.Update hands to Aniprocess, so they stand still while the game is paused.
 /// A sprite has one animation at a time: adding another replaces it. An animation that ends is
-/// dropped, and the object given with it, if any, gets the named message with the sprite.
+/// dropped.
 /// </summary>
 public class AniManager
 {
@@ -13,27 +13,24 @@ public class AniManager
 	{
 		public UISprite		spr;
 		public AniBase		ani;
-		public GameObject	objTarget;
-		public string		szFunc;
 	}
 
 	private List<Entry> _listAni = new List<Entry>();
 
 	public void AddAni(UISprite spr, AniBase ani)
 	{
-		AddAni(spr, ani, null, null);
-	}
-
-	public void AddAni(UISprite spr, AniBase ani, GameObject objTarget, string szFunc)
-	{
 		Stop(spr);
 
 		Entry e = new Entry();
 		e.spr = spr;
 		e.ani = ani;
-		e.objTarget = objTarget;
-		e.szFunc = szFunc;
 		_listAni.Add(e);
+	}
+
+	// Every caller passes no target and no message.
+	public void AddAni(UISprite spr, AniBase ani, GameObject objTarget, string szFunc)
+	{
+		AddAni(spr, ani);
 	}
 
 	public void Aniprocess(float fSysTime)
@@ -49,8 +46,6 @@ public class AniManager
 				continue;
 
 			_listAni.Remove(e);
-			if (e.objTarget != null)
-				e.objTarget.SendMessage(e.szFunc, e.spr, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 

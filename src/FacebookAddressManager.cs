@@ -345,13 +345,13 @@ public class FacebookAddressManager : MonoBehaviour
 		}
 		
 		Debug.Log("request me info...");	
-		FB.API("/me", Facebook.HttpMethod.GET, delegate(FBResult result) { completionHandler(result.Error, LitJson.JsonMapper.ToObject(result.Text)); });
+		FB.API("/me", Facebook.HttpMethod.GET, FBJsonCallback.To(completionHandler));
 	}
 	
 	void FB_friends()
 	{
 		Debug.Log("request friends info...");	
-		FB.API("/me/friends", Facebook.HttpMethod.GET, delegate(FBResult result) { friendsCompletionHandler(result.Error, LitJson.JsonMapper.ToObject(result.Text)); });
+		FB.API("/me/friends", Facebook.HttpMethod.GET, FBJsonCallback.To(friendsCompletionHandler));
 	}	
 
 
@@ -406,7 +406,7 @@ public class FacebookAddressManager : MonoBehaviour
 			return;
 		
 		SetDebugMessage("send message...");	
-		FB.API("/me/feed", Facebook.HttpMethod.POST, delegate(FBResult result) { postMessageHandler(result.Error, LitJson.JsonMapper.ToObject(result.Text)); }, new Dictionary<string, string>() { { "message", msg } });
+		FB.API("/me/feed", Facebook.HttpMethod.POST, FBJsonCallback.To(postMessageHandler), new Dictionary<string, string>() { { "message", msg } });
 	}
 	
 	

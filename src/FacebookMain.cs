@@ -460,7 +460,7 @@ public class FacebookMain : MonoBehaviour {
 		if( FB_isValid() )
 		{
 			SetMessage( "request me info..." );
-			FB.API( "/me", Facebook.HttpMethod.GET, delegate( FBResult result ) { completionHandler( result.Error, LitJson.JsonMapper.ToObject( result.Text ) ); } );
+			FB.API( "/me", Facebook.HttpMethod.GET, FBJsonCallback.To( completionHandler ) );
 		}else{
 			// Login이 되어 있지 않다면... Login 하자.
 			FB_login();
@@ -471,7 +471,7 @@ public class FacebookMain : MonoBehaviour {
 	void FB_friends()
 	{
 		SetMessage( "request friends info..." );
-		FB.API( "/me/friends", Facebook.HttpMethod.GET, delegate( FBResult result ) { friendsCompletionHandler( result.Error, LitJson.JsonMapper.ToObject( result.Text ) ); } );
+		FB.API( "/me/friends", Facebook.HttpMethod.GET, FBJsonCallback.To( friendsCompletionHandler ) );
 	}
 	
 	
@@ -534,7 +534,7 @@ public class FacebookMain : MonoBehaviour {
 		}
 		
 		SetDebugMessage( "send message..." );
-		FB.API( "/me/feed", Facebook.HttpMethod.POST, delegate( FBResult result ) { postMessageHandler( result.Error, LitJson.JsonMapper.ToObject( result.Text ) ); }, new System.Collections.Generic.Dictionary<string, string>() { { "message", msg } } );
+		FB.API( "/me/feed", Facebook.HttpMethod.POST, FBJsonCallback.To( postMessageHandler ), new System.Collections.Generic.Dictionary<string, string>() { { "message", msg } } );
 	}
 
 	void FB_invite_message( string msg )

@@ -56,22 +56,20 @@ public static class GameSocket
 
 	/// <summary>
 	/// Sends the first nLength bytes of bData as the body of one frame with id nId, opening the
-	/// connection first when none is open. If the server cannot be reached the request is dropped
-	/// and logged.
+	/// connection first when none is open. A request that cannot be sent is refused here as the
+	/// server refuses one: a frame under the negated id with the can't-join message is queued.
 	/// </summary>
 	public static void WritePacket( int nId, byte[] bData, int nLength )
 	{
-		ByteBuffer bFrame = new ByteBuffer();
-		PKMAKER.make_Long( bFrame, nLength );
-		PKMAKER.make_Long( bFrame, nId );
-		byte[] bBody = new byte[nLength];
-		System.Array.Copy( bData, bBody, nLength );
-		bFrame.put( bBody );
+		ByteBuffer bFrame = MakeFrame( nId, bData, nLength );
 
 		lock( _lock )
 		{
 			if( _client == null && !open() )
+			{
+				refuse( nId );
 				return;
+			}
 			_nWaiting++;
 			try
 			{
@@ -81,8 +79,17 @@ public static class GameSocket
 			{
 				Debug.Log( "GameSocket: send of packet " + nId + " failed: " + e.Message );
 				close();
+				refuse( nId );
 			}
 		}
+	}
+
+	// Called under _lock.
+	static void refuse( int nId )
+	{
+		ByteBuffer bBody = new ByteBuffer();
+		PKMAKER.make_String( bBody, LTEXTMSG.get( LTEXTMSGIDX.ALL_ERR_CANTJOIN_SVR ) );
+		_queue.Enqueue( new KeyValuePair<int, ByteBuffer>( -nId, bBody ) );
 	}
 
 	/// <summary>
@@ -169,27 +176,58 @@ public static class GameSocket
 		_nWaiting = 0;
 	}
 
+	/// <summary>
+	/// One frame: the header, then the first nLength bytes of bData. The server stand-in writes its
+	/// frames with this too.
+	/// </summary>
+	public static ByteBuffer MakeFrame( int nId, byte[] bData, int nLength )
+	{
+		ByteBuffer bFrame = new ByteBuffer();
+		PKMAKER.make_Long( bFrame, nLength );
+		PKMAKER.make_Long( bFrame, nId );
+		byte[] bBody = new byte[nLength];
+		System.Array.Copy( bData, bBody, nLength );
+		bFrame.put( bBody );
+		return bFrame;
+	}
+
+	/// <summary>
+	/// Reads one whole frame from the stream; false when the stream ends or breaks first. The server
+	/// stand-in reads its frames with this too.
+	/// </summary>
+	public static bool ReadFrame( Stream stream, out int nId, out ByteBuffer bBody )
+	{
+		nId = 0;
+		bBody = null;
+		byte[] bHeader = new byte[8];
+		if( !readFully( stream, bHeader ) )
+			return false;
+		ByteBuffer[] bHead = new ByteBuffer[] { new ByteBuffer( bHeader ) };
+		int nLength = PKMAKER.get_Long( bHead );
+		nId = PKMAKER.get_Long( bHead );
+		if( nLength < 0 )
+			return false;
+		byte[] bData = new byte[nLength];
+		if( !readFully( stream, bData ) )
+			return false;
+		bBody = new ByteBuffer( bData );
+		return true;
+	}
+
 	// The receive thread of one connection: queues each frame; closes the connection after the
 	// reply to the last request sent on it, or when the server closes it.
 	static void receive( object oStream )
 	{
 		NetworkStream stream = (NetworkStream)oStream;
-		byte[] bHeader = new byte[8];
-		while( readFully( stream, bHeader ) )
+		int nId;
+		ByteBuffer bBody;
+		while( ReadFrame( stream, out nId, out bBody ) )
 		{
-			ByteBuffer[] bHead = new ByteBuffer[] { new ByteBuffer( bHeader ) };
-			int nLength = PKMAKER.get_Long( bHead );
-			int nId = PKMAKER.get_Long( bHead );
-			if( nLength < 0 )
-				break;
-			byte[] bBody = new byte[nLength];
-			if( !readFully( stream, bBody ) )
-				break;
 			lock( _lock )
 			{
 				if( _stream != stream )
 					return;
-				_queue.Enqueue( new KeyValuePair<int, ByteBuffer>( nId, new ByteBuffer( bBody ) ) );
+				_queue.Enqueue( new KeyValuePair<int, ByteBuffer>( nId, bBody ) );
 				if( --_nWaiting <= 0 )
 				{
 					close();
@@ -207,7 +245,7 @@ public static class GameSocket
 		}
 	}
 
-	static bool readFully( NetworkStream stream, byte[] bData )
+	static bool readFully( Stream stream, byte[] bData )
 	{
 		int nRead = 0;
 		try

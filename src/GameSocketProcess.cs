@@ -85,7 +85,7 @@ public class GameSocketProcess : MonoBehaviour
 				DLG_RESULT.Instance.SetInfo(info);
 				DLG_RESULT.Instance.Show();
 			}
-			else if (nID == -4073 || nID == -4075)
+			else if ((nID == -4073 || nID == -4075) && _bSent)
 			{
 				_nWaitID = 0;
 				R_INFO_CONNECTREQERR err = new R_INFO_CONNECTREQERR(bBuffer);

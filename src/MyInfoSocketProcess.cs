@@ -23,11 +23,6 @@ public class MyInfoSocketProcess : MonoBehaviour
 			GameSocket.End();
 	}
 
-	public void PP_MyPageReq()
-	{
-		SendMyPageReq();
-	}
-
 	/// <summary>
 	/// Asks for my page (4016). The reply is read by the socket process of the scene that asked and
 	/// handed to TakeMyPageReply.
@@ -124,10 +119,6 @@ public class MyInfoSocketProcess : MonoBehaviour
 				gPTBuffer.INFO_CONNECT.stMYOPTION = r.stMYOPTION;
 				PANLoading.Instance.EnableWindow(false);
 				LoadNextScene();
-			}
-			else if (nID == 4016 || nID == -4016)
-			{
-				TakeMyPageReply(nID, bBuffer);
 			}
 			else if (nID == 4020)
 			{

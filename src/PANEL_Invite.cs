@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using LitJson;
+using Facebook;
 using SimpleJSON;
 
 public class PANEL_Invite : MonoBehaviour 

@@ -2,8 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The account-linkage panel of the my-info screen: it shows the Facebook id this account is
-/// linked with. AutoOpenWindow opens it; on closing, the target's function is called when one was
-/// given, as PANMsgBox does.
+/// linked with. AutoOpenWindow opens it.
 /// </summary>
 public class PANEL_Linkage : MonoBehaviour
 {
@@ -12,9 +11,6 @@ public class PANEL_Linkage : MonoBehaviour
 	public GameObject goWindow;
 	public UILabel ulFacebookId;
 
-	private GameObject goTarget = null;
-	private string szFunc = string.Empty;
-
 	void Awake()
 	{
 		Instance = this;
@@ -22,8 +18,6 @@ public class PANEL_Linkage : MonoBehaviour
 
 	public void AutoOpenWindow(GameObject target, string func)
 	{
-		goTarget = target;
-		szFunc = func;
 		goWindow.SetActive(true);
 	}
 
@@ -43,10 +37,5 @@ public class PANEL_Linkage : MonoBehaviour
 	void OnClose()
 	{
 		goWindow.SetActive(false);
-
-		GameObject target = goTarget;
-		goTarget = null;
-		if (target != null && szFunc.Length > 0)
-			target.SendMessage(szFunc);
 	}
 }

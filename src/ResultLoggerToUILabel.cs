@@ -1,4 +1,5 @@
 using UnityEngine;
+using System;
 using System.Collections;
 using System.Text;
 using LitJson;
@@ -15,31 +16,37 @@ public static class ResultLoggerToUILabel
 
 	public static void logObject(object o)
 	{
-		StringBuilder sb = new StringBuilder();
-		log(sb, string.Empty, string.Empty, o as JsonData);
-		Debug.Log(sb.ToString());
-		if (ulMsg != null)
-			ulMsg.text = sb.ToString();
+		logObject(o, ulMsg, FacebookMain.Instance.CallBackFromResultLoggerHashtable, FacebookMain.Instance.CallBackFromResultLogger);
 	}
 
-	static void log(StringBuilder sb, string owner, string key, JsonData o)
+	/// <summary>The walk itself, writing to label and handing on to onTable and onValue (mgrResultLoggerToUILabel's are FacebookAddressManager's).</summary>
+	public static void logObject(object o, UILabel label, Action<string> onTable, Action<string, string> onValue)
+	{
+		StringBuilder sb = new StringBuilder();
+		log(sb, string.Empty, string.Empty, o as JsonData, onTable, onValue);
+		Debug.Log(sb.ToString());
+		if (label != null)
+			label.text = sb.ToString();
+	}
+
+	static void log(StringBuilder sb, string owner, string key, JsonData o, Action<string> onTable, Action<string, string> onValue)
 	{
 		if (o != null && o.IsObject)
 		{
-			FacebookMain.Instance.CallBackFromResultLoggerHashtable(key);
+			onTable(key);
 			foreach (DictionaryEntry e in (IDictionary)o)
-				log(sb, key, (string)e.Key, (JsonData)e.Value);
-			FacebookMain.Instance.CallBackFromResultLoggerHashtable(owner);
+				log(sb, key, (string)e.Key, (JsonData)e.Value, onTable, onValue);
+			onTable(owner);
 		}
 		else if (o != null && o.IsArray)
 		{
 			for (int i = 0; i < o.Count; i++)
-				log(sb, owner, key, o[i]);
+				log(sb, owner, key, o[i], onTable, onValue);
 		}
 		else
 		{
 			sb.Append(key).Append(": ").Append(o).Append('\n');
-			FacebookMain.Instance.CallBackFromResultLogger(key, o == null ? string.Empty : o.ToString());
+			onValue(key, o == null ? string.Empty : o.ToString());
 		}
 	}
 }

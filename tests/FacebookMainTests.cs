@@ -76,12 +76,9 @@ public class FacebookMainTests
 		using (GameHost host = new GameHost())
 		{
 			Engine.Platform = RuntimePlatform.Android;
-			string[] contacts = { "#N:Kim Lee#P:0811-2222", "#N:Budi#P:0822-3333" };
-			AndroidJavaObject.Answers["GetContactDatas"] = a =>
-			{
-				foreach (string contact in contacts)
-					AndroidJavaObject.UnitySendMessage("JavaCallTest", (string)a[0], contact);
-			};
+			Device device = new Device();
+			device.Contacts.AddRange(new[] { "#N:Kim Lee#P:0811-2222", "#N:Budi#P:0822-3333" });
+			device.Install();
 			host.Start("SCProfile");
 			host.Until(() => Rows("Grid_PhoneBook").Length == 2, "the phone book");
 

@@ -78,10 +78,14 @@ public class GameHost : IDisposable
 		return Find(path).GetComponent<UILabel>().text;
 	}
 
+	// Game code that threw under the engine (printed and swallowed there, as Unity does) fails the test.
 	public void Dispose()
 	{
+		Exception[] thrown;
+		lock (Engine.Exceptions) thrown = Engine.Exceptions.ToArray();
 		GameSocket.End();
 		Server.Stop();
 		Engine.Reset();
+		Assert.True(thrown.Length == 0, "game code threw:\n" + string.Join("\n", (object[])thrown));
 	}
 }

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
-using System.Threading;
 using GameServerStub;
 using UnityEngine;
 using Xunit;
@@ -41,7 +39,8 @@ public class GamePlayTests
 		Engine.Run(Go + seconds - Time.time);
 	}
 
-	// Logs in, then does what home's start button will do: 4073 sent, its reply kept, the game loaded.
+	// Logs in, then sends the start request with these boosters as home's picker does; home takes
+	// the reply and loads the round.
 	static void StartMember(GameHost host, string id, string pwd, int seed, params string[] items)
 	{
 		host.Start();
@@ -51,29 +50,12 @@ public class GamePlayTests
 		Click("UIRoot/PANEL_Login/Button_OK");
 		host.Until(() => Application.loadedLevelName == "SCMainHome", "the home scene");
 
-		S_INFO_GAMESTARTREQ p = new S_INFO_GAMESTARTREQ();
-		p.szID = gPTBuffer.szLoginID;
-		p.szSID = gPTBuffer.szLoginPW;
-		p.szGAMECODE = gPTBuffer.GetGameCode();
+		List<stINFO_EQUIPPLAYITEM> equip = new List<stINFO_EQUIPPLAYITEM>();
 		foreach (string code in items)
-		{
-			stINFO_EQUIPPLAYITEM item = new stINFO_EQUIPPLAYITEM();
-			item.szCODE = code;
-			p.lEQUIPITEM.Add(item);
-		}
-		p.send();
-		int nID = 0;
-		ByteBuffer[] reply = null;
-		Stopwatch sw = Stopwatch.StartNew();
-		while (nID != 4073)
-		{
-			Assert.True(sw.Elapsed.TotalSeconds < 10, "no start reply");
-			if (!GameSocket.ReadPacket(out nID, out reply))
-				Thread.Sleep(5);
-		}
-		gPTBuffer.GameStartInfo = new R_INFO_GAMESTARTREQ(reply);
+			equip.Add(new stINFO_EQUIPPLAYITEM { szCODE = code });
+		GameSocketProcess.SendGameStartReq(equip);
+		host.Until(() => Application.isLoadingLevel, "the start reply");
 		UnityEngine.Random.seed = seed;
-		gPTBuffer.SceneGame();
 		Engine.Frame();
 		WaitForGo();
 	}

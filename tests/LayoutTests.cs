@@ -50,7 +50,7 @@ public class LayoutTests : IDisposable
 
 	[Theory]
 	[InlineData(1136, 640, 1136f / 960f)]	// wider: 1136 NGUI pixels
-	[InlineData(1024, 768, 853.3333f / 960f)]	// narrower: 1024 * 640 / 768
+	[InlineData(800, 640, 800f / 960f)]	// narrower: 800
 	public void AllMovesPositionTweenAndHardClipByTheWidth(int width, int height, float scale)
 	{
 		GameObject go = Element(width, height, ProcessingType.All);

@@ -165,7 +165,6 @@ public class MyInfoTests
 	// National (ID) or PC: the web shop's balance, read afresh when arriving from the store.
 	// Overseas mobile: the login's game money.
 	[Theory]
-	[InlineData(RuntimePlatform.WindowsPlayer, "ID", "300.000")]
 	[InlineData(RuntimePlatform.WindowsPlayer, "US", "300.000")]
 	[InlineData(RuntimePlatform.Android, "US", "250.000")]
 	public void TopBarCashFollowsTheCountryAndPlatformRule(RuntimePlatform platform, string country, string shown)

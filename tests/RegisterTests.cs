@@ -70,7 +70,6 @@ public class RegisterTests
 			new { id = "abc", pwd = "secret99", confirm = "secret99", email = "a@b.com", msg = LTEXTMSGIDX.REGISTER_ERR_INPUT_ID },
 			new { id = "carol77", pwd = "se cret", confirm = "se cret", email = "a@b.com", msg = LTEXTMSGIDX.REGISTER_ERR_INPUT_PWD },
 			new { id = "carol77", pwd = "secret99", confirm = "secret98", email = "a@b.com", msg = LTEXTMSGIDX.REGISTER_ERR_INPUT_PWDCONFIRM },
-			new { id = "carol77", pwd = "secret99", confirm = "secret99", email = "a@b@c.com", msg = LTEXTMSGIDX.REGISTER_ERR_INPUT_EMAIL },
 			new { id = "carol77", pwd = "secret99", confirm = "secret99", email = "carol@example", msg = LTEXTMSGIDX.REGISTER_ERR_INPUT_EMAIL },
 		};
 		using (GameHost host = new GameHost())

@@ -72,9 +72,11 @@ public class StartupTests
 		}
 	}
 
-	static void LogIn(GameHost host, string id, string pwd)
+	static void LogIn(GameHost host, string id, string pwd, System.Action afterStart = null)
 	{
 		host.Start();
+		if (afterStart != null)
+			afterStart();
 		host.Until(() => ServerSetProcess.bChecked && !Shown("UIRoot/PANEL_Loading/Window"), "the start-up gate");
 		Type("UIRoot/PANEL_Login/Input_ID", id);
 		Type("UIRoot/PANEL_Login/Input_PW", pwd);
@@ -110,6 +112,24 @@ public class StartupTests
 			Assert.Equal("SCLogin", Application.loadedLevelName);
 			Assert.Null(gPTBuffer.INFO_CONNECT);
 			Assert.True(Shown("UIRoot/PANEL_Login/Button_OK"));
+		}
+	}
+
+	[Fact]
+	public void GameSocketDownShowsCantJoinAndFreesTheForm()
+	{
+		using (GameHost host = new GameHost())
+		{
+			System.Net.Sockets.TcpListener closed = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+			closed.Start();
+			int port = ((System.Net.IPEndPoint)closed.LocalEndpoint).Port;
+			closed.Stop();
+			LogIn(host, "demo01", "demo01pw", () => Engine.SocketPort = port);
+			host.Until(() => Shown(MsgBox), "the message box");
+
+			Assert.Equal(LTEXTMSG.get(LTEXTMSGIDX.ALL_ERR_CANTJOIN_SVR), Text(MsgBox + "/Label_Msg"));
+			Assert.False(Shown("UIRoot/PANEL_Loading/Window"));
+			Assert.Equal("SCLogin", Application.loadedLevelName);
 		}
 	}
 

@@ -4,7 +4,7 @@
 //   dotnet run --project examples/Player [-- options]
 //     --scene NAME            the first scene (default SCLogin)
 //     --platform NAME         a RuntimePlatform name: WindowsPlayer (default) or Android
-//     --server HOST:WEB:SOCK  use a running server stand-in; by default one is started in-process
+//     --server WEB:SOCK       use a server stand-in running on 127.0.0.1 with these ports; by default one is started in-process
 //     --maintenance "text"    the in-process server answers "under maintenance" with this text
 //     --outdated              the in-process server answers "outdated" to the version check
 //     --screen WxH            the screen size (default 960x640)
@@ -84,9 +84,8 @@ public static class Program
 		if (server != null)
 		{
 			string[] part = server.Split(':');
-			Engine.ServerHost = part[0];
-			Engine.WebPort = int.Parse(part[1]);
-			Engine.SocketPort = int.Parse(part[2]);
+			Engine.WebPort = int.Parse(part[0]);
+			Engine.SocketPort = int.Parse(part[1]);
 		}
 		else
 		{

@@ -10,17 +10,15 @@ public static partial class Scenes
 	// The usage time left, in seconds, that the run supplies (--cut-time); 0: none is sent.
 	public static int CutTime;
 
-	static void MainHome(GameObject system, GameObject root)
+	static void MainHome(GameObject root)
 	{
-		system.AddComponent<AvtDownloader>();
-
-		MainHomeInterface home = root.GetComponentInChildren<MainHomeInterface>();
+		MainHomeInterface home = Add<MainHomeInterface>(root, "PANEL_MainHome");
+		MainHomeRankingInfo ranking = Add<MainHomeRankingInfo>(root, "PANEL_Ranking");
 		GameObject go = home.gameObject;
 		home.ulHeart = Label(go, "Label_Heart");
 		home.ulHeartTime = Label(go, "Label_HeartTime");
 		Button(go, "Button_Start", go, "OnStart", "Start");
 
-		MainHomeRankingInfo ranking = root.GetComponentInChildren<MainHomeRankingInfo>();
 		ranking.ugRankList = Add<UIGrid>(ranking.gameObject, "Grid");
 		ranking.ugRankList.arrangement = UIGrid.Arrangement.Vertical;
 		ranking.pfRankItem = RankingItem();

@@ -71,15 +71,8 @@ public static partial class Scenes
 		Bridge();
 	}
 
-	// What SCMainHome holds for this part: the lobby's bars, the home screen and its ranking.
-	static void HomeBars(GameObject system, GameObject root)
-	{
-		LobbyBars(system, root);
-		Add<MainHomeInterface>(root, "PANEL_MainHome");
-		Add<MainHomeRankingInfo>(root, "PANEL_Ranking");
-	}
-
-	// A lobby scene whose own screen is not in the tree: its socket process, the bars, the bridge.
+	// A lobby scene's common part: its System (socket process, photo downloader), the UIRoot with its
+	// panels, the bars and the bridge. A scene with its own screen adds it under the root returned.
 	static GameObject BarsOnly<T>() where T : Component
 	{
 		GameObject system = LobbySystem<T>();
@@ -110,9 +103,7 @@ public static partial class Scenes
 
 	static void SCMyInfo()
 	{
-		GameObject system = LobbySystem<MyInfoSocketProcess>();
-		GameObject root = UIRootWithPanels();
-		LobbyBars(system, root);
+		GameObject root = BarsOnly<MyInfoSocketProcess>();
 
 		MyInfoInterface my = Add<MyInfoInterface>(root, "PANEL_MyInfo");
 		GameObject go = my.gameObject;

@@ -68,12 +68,8 @@ public static partial class Scenes
 
 	static void SCMainHome()
 	{
-		GameObject system = Obj(null, "System");
-		system.AddComponent<MainHomeSocketProcess>();
-
-		GameObject root = UIRootWithPanels();
-		HomeBars(system, root);
-		MainHome(system, root);
+		GameObject root = BarsOnly<MainHomeSocketProcess>();
+		MainHome(root);
 		InviteFromHome();
 	}
 }

@@ -1,9 +1,8 @@
 // Plain stand-in for the game's web and socket servers, written for this project: one game-socket
 // connection. Frames are as GameSocket (src/GameSocket.cs) writes them, in both directions:
 //   [Long body length][Long packet id][body]
-// with the Longs in PKMAKER's format, so they are read and written with PKMAKER itself.
+// read and written with GameSocket's own ReadFrame and MakeFrame.
 using System;
-using System.IO;
 using System.Net.Sockets;
 
 namespace GameServerStub
@@ -26,20 +25,13 @@ namespace GameServerStub
 		/// <summary>Reads frames until the client closes; hands each to the server's handler for its id, in order.</summary>
 		public void Run()
 		{
-			byte[] header = new byte[8];
-			while (ReadFully(header))
+			int id;
+			ByteBuffer body;
+			while (GameSocket.ReadFrame(_stream, out id, out body))
 			{
-				ByteBuffer[] head = new ByteBuffer[] { new ByteBuffer(header) };
-				int length = PKMAKER.get_Long(head);
-				int id = PKMAKER.get_Long(head);
-				if (length < 0)
-					break;
-				byte[] body = new byte[length];
-				if (!ReadFully(body))
-					break;
 				try
 				{
-					_server.Dispatch(this, id, new ByteBuffer[] { new ByteBuffer(body) });
+					_server.Dispatch(this, id, new ByteBuffer[] { body });
 				}
 				catch (Exception e)
 				{
@@ -52,12 +44,7 @@ namespace GameServerStub
 		/// <summary>Sends one frame: the reply body under the request's id.</summary>
 		public void Send(int id, ByteBuffer body)
 		{
-			ByteBuffer frame = new ByteBuffer();
-			PKMAKER.make_Long(frame, body._nAddPos);
-			PKMAKER.make_Long(frame, id);
-			byte[] bytes = new byte[body._nAddPos];
-			Array.Copy(body.array(), bytes, body._nAddPos);
-			frame.put(bytes);
+			ByteBuffer frame = GameSocket.MakeFrame(id, body.array(), body._nAddPos);
 			lock (_writeLock)
 			{
 				try
@@ -83,30 +70,6 @@ namespace GameServerStub
 		{
 			_client.Close();
 			_server.Forget(this);
-		}
-
-		bool ReadFully(byte[] data)
-		{
-			int read = 0;
-			try
-			{
-				while (read < data.Length)
-				{
-					int n = _stream.Read(data, read, data.Length - read);
-					if (n <= 0)
-						return false;
-					read += n;
-				}
-			}
-			catch (IOException)
-			{
-				return false;
-			}
-			catch (ObjectDisposedException)
-			{
-				return false;
-			}
-			return true;
 		}
 	}
 }

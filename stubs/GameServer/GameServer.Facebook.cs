@@ -19,15 +19,7 @@ namespace GameServerStub
 			if (part.Length != 2 || part[1] != "picture")
 				return false;
 			Console.WriteLine("GameServer: web " + ctx.Request.Url.PathAndQuery + " -> " + FacebookPicture.Length + " bytes");
-			HttpListenerResponse res = ctx.Response;
-			res.ContentType = "image/png";
-			res.ContentLength64 = FacebookPicture.Length;
-			try
-			{
-				res.OutputStream.Write(FacebookPicture, 0, FacebookPicture.Length);
-				res.Close();
-			}
-			catch (Exception) { }
+			Respond(ctx, 200, "image/png", FacebookPicture);
 			return true;
 		}
 	}

@@ -36,12 +36,9 @@ namespace GameServerStub
 			p.szGAMECODE = PKMAKER.get_String(body);
 			p.szFACEBOOKIDNO = PKMAKER.get_String(body);
 
-			Account a = AccountOf(p.szID, p.szSID);
+			Account a = Authorized(conn, 4094, p.szID, p.szSID);
 			if (a == null)
-			{
-				conn.Refuse(4094, "Your login has expired. Please log in again.");
 				return;
-			}
 			ByteBuffer b = new ByteBuffer();
 			lock (Lock)
 			{
@@ -70,12 +67,9 @@ namespace GameServerStub
 			p.nINVITECNT = PKMAKER.get_Long(body);
 			p.szFACEBOOKIDNO = PKMAKER.get_String(body);
 
-			Account a = AccountOf(p.szID, p.szSID);
+			Account a = Authorized(conn, 4096, p.szID, p.szSID);
 			if (a == null)
-			{
-				conn.Refuse(4096, "Your login has expired. Please log in again.");
 				return;
-			}
 			lock (Lock)
 				a.ReportedInviteCount = p.nINVITECNT;
 			ByteBuffer b = new ByteBuffer();
@@ -96,12 +90,9 @@ namespace GameServerStub
 			p.szGAMECODE = PKMAKER.get_String(body);
 			p.szSEARCHNICK = PKMAKER.get_String(body);
 
-			Account a = AccountOf(p.szID, p.szSID);
+			Account a = Authorized(conn, 4234, p.szID, p.szSID);
 			if (a == null)
-			{
-				conn.Refuse(4234, "Your login has expired. Please log in again.");
 				return;
-			}
 			List<Account> found = new List<Account>();
 			lock (Lock)
 			{

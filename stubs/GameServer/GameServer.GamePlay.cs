@@ -62,12 +62,9 @@ namespace GameServerStub
 			}
 			p.nDEVICETYPE = PKMAKER.get_Byte(body);
 
-			Account a = AccountOf(p.szID, p.szSID);
+			Account a = Authorized(conn, 4073, p.szID, p.szSID);
 			if (a == null)
-			{
-				conn.Refuse(4073, "Your login has expired. Please log in again.");
 				return;
-			}
 
 			ByteBuffer b = new ByteBuffer();
 			lock (Lock)
@@ -143,12 +140,9 @@ namespace GameServerStub
 				p.lSCORELOG.Add(s);
 			}
 
-			Account a = AccountOf(p.szID, p.szSID);
+			Account a = Authorized(conn, 4075, p.szID, p.szSID);
 			if (a == null)
-			{
-				conn.Refuse(4075, "Your login has expired. Please log in again.");
 				return;
-			}
 
 			ByteBuffer b = new ByteBuffer();
 			lock (Lock)

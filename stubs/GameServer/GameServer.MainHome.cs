@@ -50,11 +50,8 @@ namespace GameServerStub
 			p.nLANG = PKMAKER.get_Byte(body);
 			p.szGAMECODE = PKMAKER.get_String(body);
 
-			if (AccountOf(p.szID, p.szSID) == null)
-			{
-				conn.Refuse(4071, "Your login has expired. Please log in again.");
+			if (Authorized(conn, 4071, p.szID, p.szSID) == null)
 				return;
-			}
 
 			ByteBuffer b = new ByteBuffer();
 			PKMAKER.make_Long(b, PlayItems.Count);
@@ -85,12 +82,9 @@ namespace GameServerStub
 			p.nRECTYPE = PKMAKER.get_Byte(body);
 			p.szGAMECODE = PKMAKER.get_String(body);
 
-			Account a = AccountOf(p.szID, p.szSID);
+			Account a = Authorized(conn, 4058, p.szID, p.szSID);
 			if (a == null)
-			{
-				conn.Refuse(4058, "Your login has expired. Please log in again.");
 				return;
-			}
 
 			ByteBuffer b = new ByteBuffer();
 			lock (Lock)
@@ -145,12 +139,9 @@ namespace GameServerStub
 			p.nLMSGIDX = PKMAKER.get_Long(body);
 			p.szGAMECODE = PKMAKER.get_String(body);
 
-			Account a = AccountOf(p.szID, p.szSID);
+			Account a = Authorized(conn, 4085, p.szID, p.szSID);
 			if (a == null)
-			{
-				conn.Refuse(4085, "Your login has expired. Please log in again.");
 				return;
-			}
 
 			ByteBuffer b = new ByteBuffer();
 			lock (Lock)
@@ -185,12 +176,9 @@ namespace GameServerStub
 			p.nLANG = PKMAKER.get_Byte(body);
 			p.szGAMECODE = PKMAKER.get_String(body);
 
-			Account a = AccountOf(p.szID, p.szSID);
+			Account a = Authorized(conn, 4010, p.szID, p.szSID);
 			if (a == null)
-			{
-				conn.Refuse(4010, "Your login has expired. Please log in again.");
 				return;
-			}
 			conn.Send(4010, MainInfo(a));
 		}
 	}

@@ -89,12 +89,9 @@ namespace GameServerStub
 			PKMAKER.get_Byte(body);         // nLANG
 			PKMAKER.get_String(body);       // szGAMECODE
 
-			Account a = AccountOf(id, sid);
+			Account a = Authorized(conn, 4016, id, sid);
 			if (a == null)
-			{
-				conn.Refuse(4016, "Your login has expired. Please log in again.");
 				return;
-			}
 			ByteBuffer b = new ByteBuffer();
 			lock (Lock)
 			{
@@ -116,12 +113,9 @@ namespace GameServerStub
 			int recInvite = PKMAKER.get_Byte(body);
 			string status = PKMAKER.get_String(body);
 
-			Account a = AccountOf(id, sid);
+			Account a = Authorized(conn, 4018, id, sid);
 			if (a == null)
-			{
-				conn.Refuse(4018, "Your login has expired. Please log in again.");
 				return;
-			}
 			if (recMsg > 2 || recInvite > 1)
 			{
 				conn.Refuse(4018, "These options do not exist.");
@@ -145,12 +139,9 @@ namespace GameServerStub
 			string sid = PKMAKER.get_String(body);
 			PKMAKER.get_Byte(body);         // nLANG
 
-			Account a = AccountOf(id, sid);
+			Account a = Authorized(conn, 4020, id, sid);
 			if (a == null)
-			{
-				conn.Refuse(4020, "Your login has expired. Please log in again.");
 				return;
-			}
 			ByteBuffer b = new ByteBuffer();
 			lock (Lock)
 				PhotoInfo(a).get(b);
@@ -168,12 +159,9 @@ namespace GameServerStub
 			int receive = PKMAKER.get_Byte(body);
 			string device = Encoding.UTF8.GetString(PKMAKER.get_ByteArray(body));
 
-			Account a = AccountOf(id, sid);
+			Account a = Authorized(conn, 4079, id, sid);
 			if (a == null)
-			{
-				conn.Refuse(4079, "Your login has expired. Please log in again.");
 				return;
-			}
 			ByteBuffer b = new ByteBuffer();
 			lock (Lock)
 			{
@@ -201,7 +189,7 @@ namespace GameServerStub
 		{
 			Account a = AccountOf(q["userid"], q["sid"]);
 			if (a == null)
-				return Page("1|Your login has expired. Please log in again.");
+				return Page("1|" + Expired);
 			lock (Lock)
 				return Page("0|" + a.GameMoney);
 		}
@@ -254,16 +242,7 @@ namespace GameServerStub
 			else
 				return false;
 
-			HttpListenerResponse res = ctx.Response;
-			res.StatusCode = status;
-			res.ContentType = type;
-			res.ContentLength64 = reply.Length;
-			try
-			{
-				res.OutputStream.Write(reply, 0, reply.Length);
-				res.Close();
-			}
-			catch (Exception) { }
+			Respond(ctx, status, type, reply);
 			return true;
 		}
 

@@ -6,7 +6,8 @@
 // The handler table: Handlers[request id] = method. Each later request adds one entry in the
 // constructor (GameServer.cs) and one method here. Every request sends exactly one frame back (the
 // client closes the connection once each request has had its reply); an id with no handler is
-// refused with a message. Requests carry szID and szSID: AccountOf finds the account they stand for.
+// refused with a message. Requests carry szID and szSID: AccountOf finds the account they stand for
+// and Authorized refuses the request when there is none.
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -94,6 +95,17 @@ namespace GameServerStub
 					return null;
 				return Accounts.TryGetValue(owner, out a) ? a : null;
 			}
+		}
+
+		const string Expired = "Your login has expired. Please log in again.";
+
+		/// <summary>AccountOf(id, sid); when there is none, refuses request reqId on conn and gives null.</summary>
+		Account Authorized(GameConnection conn, int reqId, string id, string sid)
+		{
+			Account a = AccountOf(id, sid);
+			if (a == null)
+				conn.Refuse(reqId, Expired);
+			return a;
 		}
 
 		// ---- Records built from an account ----
@@ -220,12 +232,9 @@ namespace GameServerStub
 			p.szVERSION = PKMAKER.get_String(body);
 			p.szPROVIDEID = PKMAKER.get_String(body);
 
-			Account a = AccountOf(p.szID, p.szSID);
+			Account a = Authorized(conn, 4002, p.szID, p.szSID);
 			if (a == null)
-			{
-				conn.Refuse(4002, "Your login has expired. Please log in again.");
 				return;
-			}
 
 			conn.Send(4002, MainInfo(a));
 		}

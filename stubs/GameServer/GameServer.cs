@@ -233,10 +233,15 @@ namespace GameServerStub
 			}
 			string shown = body == null ? "404" : body.Replace("\n", " ");
 			Console.WriteLine("GameServer: web " + ctx.Request.Url.PathAndQuery + " -> " + (shown.Length > 160 ? shown.Substring(0, 160) + "..." : shown));
+			Respond(ctx, body == null ? 404 : 200, "text/html; charset=utf-8", Encoding.UTF8.GetBytes(body ?? "<html><body>not found</body></html>"));
+		}
+
+		/// <summary>Writes one whole reply and closes it; a client that has gone away is ignored.</summary>
+		static void Respond(HttpListenerContext ctx, int status, string contentType, byte[] bytes)
+		{
 			HttpListenerResponse res = ctx.Response;
-			byte[] bytes = Encoding.UTF8.GetBytes(body ?? "<html><body>not found</body></html>");
-			res.StatusCode = body == null ? 404 : 200;
-			res.ContentType = "text/html; charset=utf-8";
+			res.StatusCode = status;
+			res.ContentType = contentType;
 			res.ContentLength64 = bytes.Length;
 			try
 			{

@@ -1,21 +1,10 @@
-// Stand-in for NGUI 2's controls (UIButtonColor, UIButton, UIButtonMessage, UIInput, UICamera),
+// Stand-in for NGUI 2's controls (UIButton, UIButtonMessage, UIInput, UICamera),
 // written for this project; not the vendor's code. NGUIHost does the clicking and typing.
 using System;
 using UnityEngine;
 
-public class UIButtonColor : MonoBehaviour
+public class UIButton : MonoBehaviour
 {
-	public GameObject tweenTarget;
-	public Color hover = new Color(0.6f, 1f, 0.2f, 1f);
-	public Color pressed = Color.grey;
-	public float duration = 0.2f;
-
-	public Color defaultColor = Color.white;
-}
-
-public class UIButton : UIButtonColor
-{
-	public Color disabledColor = Color.grey;
 	[SerializeField] bool mEnabled = true;
 
 	// As NGUI: the state of the button's collider; kept here when the button has none.
@@ -37,32 +26,21 @@ public class UIButton : UIButtonColor
 
 public class UIButtonMessage : MonoBehaviour
 {
-	public enum Trigger { OnClick, OnMouseOver, OnMouseOut, OnPress, OnRelease, OnDoubleClick }
+	public enum Trigger { OnClick, OnPress }
 
 	public GameObject target;
 	public string functionName;
 	public Trigger trigger = Trigger.OnClick;
-	public bool includeChildren;
 
 	void OnClick() { if (enabled && trigger == Trigger.OnClick) Send(); }
-	void OnDoubleClick() { if (enabled && trigger == Trigger.OnDoubleClick) Send(); }
-	void OnPress(bool isPressed)
-	{
-		if (!enabled) return;
-		if ((isPressed && trigger == Trigger.OnPress) || (!isPressed && trigger == Trigger.OnRelease)) Send();
-	}
+	void OnPress(bool isPressed) { if (enabled && isPressed && trigger == Trigger.OnPress) Send(); }
 
 	// functionName on the target (or this object), given the clicked object when it takes a parameter.
 	void Send()
 	{
 		if (string.IsNullOrEmpty(functionName)) return;
 		if (target == null) target = gameObject;
-		if (includeChildren)
-		{
-			foreach (Transform t in target.GetComponentsInChildren<Transform>())
-				t.gameObject.SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
-		}
-		else target.SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
+		target.SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
 	}
 }
 
@@ -83,26 +61,14 @@ public class UICamera : MonoBehaviour
 			if (value != null) value.SendMessage("OnSelect", true, SendMessageOptions.DontRequireReceiver);
 		}
 	}
-
-	public static Camera currentCamera;
-	public static Vector3 lastTouchPosition;
 }
 
 public class UIInput : MonoBehaviour
 {
-	public delegate void OnSubmit(string inputString);
-
-	public static UIInput current;
-
 	public UILabel label;
-	public int maxChars;
-	public string caratChar = "|";
 	public bool isPassword;
-	public bool autoCorrect;
-	public Color activeColor = Color.white;
 	public GameObject eventReceiver;
 	public string functionName = "OnSubmit";
-	public OnSubmit onSubmit;
 
 	// The text shown while the input is empty and not selected (NGUI takes it from the label at start).
 	public string mDefaultText;
@@ -124,7 +90,6 @@ public class UIInput : MonoBehaviour
 
 	public string defaultText
 	{
-		get { Init(); return mDefaultText; }
 		set
 		{
 			Init();
@@ -140,7 +105,6 @@ public class UIInput : MonoBehaviour
 		{
 			Init();
 			mText = value ?? "";
-			if (maxChars > 0 && mText.Length > maxChars) mText = mText.Substring(0, maxChars);
 			UpdateLabel();
 		}
 	}
@@ -167,15 +131,5 @@ public class UIInput : MonoBehaviour
 		bool sel = selected;
 		label.password = isPassword;
 		label.text = (string.IsNullOrEmpty(mText) && !sel) ? (mDefaultText ?? "") : mText;
-	}
-
-	// NGUI's Enter key: the onSubmit delegate, then functionName on the event receiver (or this object).
-	public void Submit()
-	{
-		current = this;
-		if (onSubmit != null) onSubmit(mText);
-		GameObject receiver = eventReceiver != null ? eventReceiver : gameObject;
-		receiver.SendMessage(functionName, mText, SendMessageOptions.DontRequireReceiver);
-		current = null;
 	}
 }

@@ -14,7 +14,7 @@ public static class NGUIHost
 		if (col != null && !col.enabled) return false;
 		UIButton button = go.GetComponent<UIButton>();
 		if (button != null && !button.isEnabled) return false;
-		Engine.Click(Engine.MousePosition);
+		Engine.Click();
 		UICamera.selectedObject = go;
 		go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
 		go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
@@ -29,12 +29,5 @@ public static class NGUIHost
 		if (ui == null) return;
 		ui.selected = true;
 		ui.text = text;
-	}
-
-	// The Enter key on the input: its onSubmit and functionName message.
-	public static void Submit(GameObject input)
-	{
-		UIInput ui = input.GetComponent<UIInput>();
-		if (ui != null) ui.Submit();
 	}
 }

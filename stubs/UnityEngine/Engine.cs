@@ -22,7 +22,6 @@ namespace UnityEngine
 		public static NetworkReachability InternetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		public static string PlayerPrefsPath = Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt");
 		public static string ResourcesPath = Path.Combine(AppContext.BaseDirectory, "Resources");
-		public static string PersistentDataPath = Path.Combine(AppContext.BaseDirectory, "PersistentData");
 
 		// When true, Run waits so that game time does not run ahead of real time.
 		public static bool Paced = true;
@@ -91,17 +90,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static GameObject[] Roots
-		{
-			get
-			{
-				List<GameObject> list = new List<GameObject>();
-				foreach (GameObject go in AllGameObjects)
-					if (go.transform.parent == null) list.Add(go);
-				return list.ToArray();
-			}
-		}
-
 		// "root/child/grandchild"
 		public static string PathOf(GameObject go)
 		{
@@ -125,7 +113,6 @@ namespace UnityEngine
 			}
 			Object o;
 			if (type == typeof(Material)) o = new Material(Shader.Find("Diffuse"));
-			else if (type == typeof(Texture2D) || type == typeof(Texture)) o = new Texture2D(2, 2);
 			else if (type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null) o = (Object)Activator.CreateInstance(type, true);
 			else o = (Object)RuntimeHelpers.GetUninitializedObject(type);
 			o.name = name;
@@ -193,7 +180,7 @@ namespace UnityEngine
 			{
 				MonoBehaviour mb = c as MonoBehaviour;
 				if (mb == null) continue;
-				if (!active) StopCoroutines(mb, null, null);
+				if (!active) StopCoroutines(mb, null);
 				Refresh(mb);
 			}
 			foreach (Transform child in go.m_Transform.m_Children.ToArray()) RefreshTree(child.m_GameObject);
@@ -292,17 +279,17 @@ namespace UnityEngine
 			return received;
 		}
 
-		// Calls one method by name on one behaviour (Invoke, StartCoroutine(string)); returns its result.
-		internal static object InvokeMethod(MonoBehaviour mb, string methodName, object value, bool withValue)
+		// Calls one method by name on one behaviour (Invoke).
+		static void InvokeMethod(MonoBehaviour mb, string methodName)
 		{
-			MethodInfo m = FindMethod(mb.GetType(), methodName, withValue && value != null ? 1 : 0, value);
+			MethodInfo m = FindMethod(mb.GetType(), methodName, 0);
 			if (m == null)
 			{
 				Debug.LogError("Trying to Invoke method: " + mb.GetType().Name + "." + methodName + " couldn't be called.");
-				return null;
+				return;
 			}
-			try { return m.Invoke(mb, ArgsFor(m, value)); }
-			catch (Exception e) { Report(e); return null; }
+			try { m.Invoke(mb, ArgsFor(m, null)); }
+			catch (Exception e) { Report(e); }
 		}
 
 		// ---------------------------------------------------------------- coroutines
@@ -320,7 +307,6 @@ namespace UnityEngine
 			Coroutine co = new Coroutine();
 			co.m_Owner = mb;
 			co.m_MethodName = methodName;
-			co.m_Routine = routine;
 			co.m_Stack.Push(routine);
 			s_Coroutines.Add(co);
 			Step(co);
@@ -354,11 +340,9 @@ namespace UnityEngine
 			}
 		}
 
-		static bool Ready(Coroutine co, bool endOfFrame)
+		static bool Ready(Coroutine co)
 		{
 			object w = co.m_Wait;
-			if (w is WaitForEndOfFrame) return endOfFrame;
-			if (endOfFrame) return false;
 			if (w is Coroutine) return ((Coroutine)w).m_Done;
 			if (w is WWW) return ((WWW)w).isDone;
 			if (w is AsyncOperation) return ((AsyncOperation)w).isDone;
@@ -367,25 +351,24 @@ namespace UnityEngine
 			return true;
 		}
 
-		static void RunCoroutines(bool endOfFrame)
+		static void RunCoroutines()
 		{
 			foreach (Coroutine co in s_Coroutines.ToArray())
 			{
 				if (co.m_Done) continue;
 				if (co.m_Owner.m_Destroyed) { co.m_Done = true; continue; }
-				if (Ready(co, endOfFrame)) Step(co);
+				if (Ready(co)) Step(co);
 			}
 			s_Coroutines.RemoveAll(c => c.m_Done);
 		}
 
-		// Stops the behaviour's coroutines: all, those started by that method name, or that routine.
-		internal static void StopCoroutines(MonoBehaviour mb, string methodName, IEnumerator routine)
+		// Stops the behaviour's coroutines: all, or those started by that method name.
+		internal static void StopCoroutines(MonoBehaviour mb, string methodName)
 		{
 			foreach (Coroutine co in s_Coroutines)
 			{
 				if (co.m_Owner != (object)mb) continue;
 				if (methodName != null && co.m_MethodName != methodName) continue;
-				if (routine != null && co.m_Routine != routine) continue;
 				co.m_Done = true;
 			}
 		}
@@ -397,19 +380,17 @@ namespace UnityEngine
 			public MonoBehaviour owner;
 			public string method;
 			public float due;
-			public float repeat;
 			public bool cancelled;
 		}
 
 		static readonly List<InvokeEntry> s_Invokes = new List<InvokeEntry>();
 
-		internal static void AddInvoke(MonoBehaviour mb, string methodName, float time, float repeatRate)
+		internal static void AddInvoke(MonoBehaviour mb, string methodName, float time)
 		{
 			InvokeEntry e = new InvokeEntry();
 			e.owner = mb;
 			e.method = methodName;
 			e.due = s_Time + time;
-			e.repeat = repeatRate;
 			s_Invokes.Add(e);
 		}
 
@@ -420,13 +401,6 @@ namespace UnityEngine
 			s_Invokes.RemoveAll(e => e.cancelled);
 		}
 
-		internal static bool IsInvoking(MonoBehaviour mb, string methodName)
-		{
-			foreach (InvokeEntry e in s_Invokes)
-				if (!e.cancelled && e.owner == (object)mb && (methodName == null || e.method == methodName)) return true;
-			return false;
-		}
-
 		static void RunInvokes()
 		{
 			foreach (InvokeEntry e in s_Invokes.ToArray())
@@ -434,8 +408,8 @@ namespace UnityEngine
 				if (e.cancelled) continue;
 				if (e.owner.m_Destroyed) { e.cancelled = true; continue; }
 				if (s_Time < e.due) continue;
-				if (e.repeat > 0f) e.due += e.repeat; else e.cancelled = true;
-				InvokeMethod(e.owner, e.method, null, false);
+				e.cancelled = true;
+				InvokeMethod(e.owner, e.method);
 			}
 			s_Invokes.RemoveAll(e => e.cancelled);
 		}
@@ -510,7 +484,7 @@ namespace UnityEngine
 				{
 					c.m_Destroyed = true;
 					MonoBehaviour mb = c as MonoBehaviour;
-					if (mb != null) { StopCoroutines(mb, null, null); CancelInvoke(mb, null); }
+					if (mb != null) { StopCoroutines(mb, null); CancelInvoke(mb, null); }
 				}
 				g.m_Destroyed = true;
 			}
@@ -527,7 +501,7 @@ namespace UnityEngine
 			{
 				if (mb.m_Live) { mb.m_Live = false; CallLifecycle(mb, "OnDisable"); }
 				if (mb.m_Awoken) CallLifecycle(mb, "OnDestroy");
-				StopCoroutines(mb, null, null);
+				StopCoroutines(mb, null);
 				CancelInvoke(mb, null);
 			}
 			c.m_Destroyed = true;
@@ -662,20 +636,15 @@ namespace UnityEngine
 		// ---------------------------------------------------------------- scenes
 
 		static readonly Dictionary<string, Action> s_Scenes = new Dictionary<string, Action>();
-		static readonly List<string> s_SceneOrder = new List<string>();
 		internal static string s_LoadedLevelName = "";
-		internal static int s_LoadedLevel = -1;
 		internal static string s_PendingLevel;
 		static AsyncOperation s_PendingOp;
 
 		// The builder creates the scene's GameObjects; their Awake/OnEnable run once it returns.
 		public static void RegisterScene(string name, Action build)
 		{
-			if (!s_Scenes.ContainsKey(name)) s_SceneOrder.Add(name);
 			s_Scenes[name] = build;
 		}
-
-		internal static string SceneNameAt(int index) { return index >= 0 && index < s_SceneOrder.Count ? s_SceneOrder[index] : null; }
 
 		// Loads the scene now (Start and Update follow with the first Frame).
 		public static void LoadFirstScene(string name) { LoadLevelNow(name, null); }
@@ -702,50 +671,33 @@ namespace UnityEngine
 				DestroyNow(root);
 			}
 			s_LoadedLevelName = name;
-			s_LoadedLevel = s_SceneOrder.IndexOf(name);
-			s_LevelLoadTime = s_Time;
 			BeginDefer();
 			try { build(); }
 			catch (Exception e) { Report(e); }
 			finally { EndDefer(); }
 			if (op != null) op.m_Done = true;
-			foreach (GameObject go in AllGameObjects) SendMessageTo(go, "OnLevelWasLoaded", s_LoadedLevel);
 		}
 
 		// ---------------------------------------------------------------- time and input
 
 		internal static float s_Time;
 		internal static float s_DeltaTime;
-		internal static float s_UnscaledTime;
-		internal static float s_UnscaledDeltaTime;
-		internal static float s_LevelLoadTime;
 		internal static int s_FrameCount;
-		internal static readonly Stopwatch s_RealClock = Stopwatch.StartNew();
 
 		internal static HashSet<KeyCode> s_KeysDown = new HashSet<KeyCode>();
-		internal static HashSet<KeyCode> s_KeysHeld = new HashSet<KeyCode>();
 		internal static HashSet<KeyCode> s_KeysUp = new HashSet<KeyCode>();
 		static readonly HashSet<KeyCode> s_PendingKeys = new HashSet<KeyCode>();
-		internal static Vector3 s_MousePosition;
 
-		// Down (and held) during the next frame, up during the one after.
+		// Down during the next frame, up during the one after.
 		public static void PressKey(KeyCode key) { s_PendingKeys.Add(key); }
 
-		// Mouse button 0 pressed at that position during the next frame, released in the one after.
-		public static void Click(Vector3 mousePosition)
-		{
-			s_MousePosition = mousePosition;
-			s_PendingKeys.Add(KeyCode.Mouse0);
-		}
-
-		public static Vector3 MousePosition { get { return s_MousePosition; } set { s_MousePosition = value; } }
+		// Mouse button 0 pressed during the next frame, released in the one after (the mouse stays at the screen's origin).
+		public static void Click() { s_PendingKeys.Add(KeyCode.Mouse0); }
 
 		static void AdvanceInput()
 		{
 			s_KeysUp = s_KeysDown;
-			foreach (KeyCode k in s_KeysUp) s_KeysHeld.Remove(k);
 			s_KeysDown = new HashSet<KeyCode>(s_PendingKeys);
-			foreach (KeyCode k in s_PendingKeys) s_KeysHeld.Add(k);
 			s_PendingKeys.Clear();
 		}
 
@@ -768,7 +720,7 @@ namespace UnityEngine
 			return list;
 		}
 
-		// One frame: pending level load, Start of new behaviours, the device's messages (UnitySendMessage), Update, Invokes, coroutines, LateUpdate, end-of-frame destroys.
+		// One frame: pending level load, Start of new behaviours, the device's messages (UnitySendMessage), Update, Invokes, coroutines, end-of-frame destroys.
 		public static void Frame(float deltaTime = FrameTime)
 		{
 			if (s_PendingLevel != null)
@@ -780,8 +732,6 @@ namespace UnityEngine
 				LoadLevelNow(level, op);
 			}
 			s_FrameCount++;
-			s_UnscaledDeltaTime = deltaTime;
-			s_UnscaledTime += deltaTime;
 			s_DeltaTime = deltaTime * Time.timeScale;
 			s_Time += s_DeltaTime;
 			AdvanceInput();
@@ -796,10 +746,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in LiveBehaviours())
 				if (mb.m_Started && mb.m_Live) CallLifecycle(mb, "Update");
 			RunInvokes();
-			RunCoroutines(false);
-			foreach (MonoBehaviour mb in LiveBehaviours())
-				if (mb.m_Started && mb.m_Live) CallLifecycle(mb, "LateUpdate");
-			RunCoroutines(true);
+			RunCoroutines();
 			RunDestroys();
 		}
 
@@ -850,18 +797,14 @@ namespace UnityEngine
 			s_Invokes.Clear();
 			s_Destroys.Clear();
 			s_LoadedLevelName = "";
-			s_LoadedLevel = -1;
 			s_PendingLevel = null;
 			s_PendingOp = null;
-			s_Time = s_DeltaTime = s_UnscaledTime = s_UnscaledDeltaTime = s_LevelLoadTime = 0f;
+			s_Time = s_DeltaTime = 0f;
 			s_FrameCount = 0;
 			Time.timeScale = 1f;
-			s_RealClock.Restart();
 			s_KeysDown = new HashSet<KeyCode>();
-			s_KeysHeld = new HashSet<KeyCode>();
 			s_KeysUp = new HashSet<KeyCode>();
 			s_PendingKeys.Clear();
-			s_MousePosition = Vector3.zero;
 			QuitRequested = false;
 			OpenedUrls.Clear();
 			lock (Exceptions) Exceptions.Clear();

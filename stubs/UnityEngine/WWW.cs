@@ -12,7 +12,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	public class WWW : IDisposable
+	public class WWW
 	{
 		static readonly HttpClient s_Client = new HttpClient(new HttpClientHandler { UseProxy = false, AllowAutoRedirect = true }) { Timeout = TimeSpan.FromSeconds(30) };
 
@@ -21,15 +21,11 @@ namespace UnityEngine
 		byte[] m_Bytes = new byte[0];
 		string m_Error;
 		string m_Charset;
-		Dictionary<string, string> m_ResponseHeaders = new Dictionary<string, string>();
-		Texture2D m_Texture;
-		bool m_Disposed;
+		Texture m_Texture;
 
 		public WWW(string url) : this(url, null, null, null) { }
 
 		public WWW(string url, WWWForm form) : this(url, form.data, form.headers, form) { }
-
-		public WWW(string url, byte[] postData) : this(url, postData, null, null) { }
 
 		public WWW(string url, byte[] postData, Dictionary<string, string> headers) : this(url, postData, headers, null) { }
 
@@ -85,11 +81,6 @@ namespace UnityEngine
 				using (HttpResponseMessage resp = await s_Client.SendAsync(req).ConfigureAwait(false))
 				{
 					byte[] body = await resp.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
-					Dictionary<string, string> hdr = new Dictionary<string, string>();
-					hdr["STATUS"] = "HTTP/1.1 " + (int)resp.StatusCode + " " + resp.ReasonPhrase;
-					foreach (KeyValuePair<string, IEnumerable<string>> h in resp.Headers) hdr[h.Key.ToUpperInvariant()] = string.Join(", ", h.Value);
-					foreach (KeyValuePair<string, IEnumerable<string>> h in resp.Content.Headers) hdr[h.Key.ToUpperInvariant()] = string.Join(", ", h.Value);
-					m_ResponseHeaders = hdr;
 					if (resp.Content.Headers.ContentType != null) m_Charset = resp.Content.Headers.ContentType.CharSet;
 					m_Bytes = body;
 					if (!resp.IsSuccessStatusCode) m_Error = (int)resp.StatusCode + " " + resp.ReasonPhrase;
@@ -108,11 +99,7 @@ namespace UnityEngine
 			}
 		}
 
-		public string url { get { return m_Url; } }
 		public bool isDone { get { return m_Done; } }
-		public float progress { get { return m_Done ? 1f : 0f; } }
-		public float uploadProgress { get { return m_Done ? 1f : 0f; } }
-		public int bytesDownloaded { get { return m_Done ? m_Bytes.Length : 0; } }
 
 		public string error { get { return m_Done ? m_Error : null; } }
 
@@ -133,35 +120,21 @@ namespace UnityEngine
 			}
 		}
 
-		public Dictionary<string, string> responseHeaders { get { return m_Done ? m_ResponseHeaders : new Dictionary<string, string>(); } }
-
-		// A placeholder texture holding the downloaded bytes.
-		public Texture2D texture
+		// A placeholder texture named after the URL.
+		public Texture texture
 		{
 			get
 			{
 				if (m_Texture == null)
 				{
-					m_Texture = new Texture2D(2, 2);
+					m_Texture = new Texture();
 					m_Texture.name = m_Url;
-					if (m_Done) m_Texture.LoadImage(m_Bytes);
 				}
 				return m_Texture;
 			}
 		}
 
-		public Texture2D textureNonReadable { get { return texture; } }
-
-		public void LoadImageIntoTexture(Texture2D tex) { if (tex != null && m_Done) tex.LoadImage(m_Bytes); }
-
-		public ThreadPriority threadPriority = ThreadPriority.Normal;
-
-		public void Dispose() { m_Disposed = true; }
-
 		public static string EscapeURL(string s) { return s == null ? null : WebUtility.UrlEncode(s); }
-		public static string EscapeURL(string s, Encoding e) { return EscapeURL(s); }
-		public static string UnEscapeURL(string s) { return s == null ? null : WebUtility.UrlDecode(s); }
-		public static string UnEscapeURL(string s, Encoding e) { return UnEscapeURL(s); }
 	}
 
 	// Fields sent as application/x-www-form-urlencoded, or multipart/form-data once binary data is added.
@@ -192,11 +165,6 @@ namespace UnityEngine
 			f.mimeType = "text/plain; charset=\"" + e.WebName + "\"";
 			m_Fields.Add(f);
 		}
-
-		public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
-
-		public void AddBinaryData(string fieldName, byte[] contents) { AddBinaryData(fieldName, contents, null, null); }
-		public void AddBinaryData(string fieldName, byte[] contents, string fileName) { AddBinaryData(fieldName, contents, fileName, null); }
 
 		public void AddBinaryData(string fieldName, byte[] contents, string fileName, string mimeType)
 		{
