@@ -143,7 +143,11 @@ public static class Program
 				NGUIHost.Type(target, word.Length > 2 ? word[2] : string.Empty);
 			break;
 		case "key":
-			Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), word[1]));
+			KeyCode key;
+			if (word.Length > 1 && Enum.TryParse(word[1], out key))
+				Engine.PressKey(key);
+			else
+				Console.WriteLine("keys the game reads: " + string.Join(", ", Enum.GetNames(typeof(KeyCode))));
 			break;
 		case "wait":
 			Engine.Run(float.Parse(word[1], System.Globalization.CultureInfo.InvariantCulture));
