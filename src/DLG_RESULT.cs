@@ -477,7 +477,12 @@ public class DLG_RESULT : MonoBehaviour {
 				sprNum.transform.localPosition = new Vector3((i * 20) - 30,0,0);
 			}
 
-			if(sCoin[i] == '.') { sprNum.enabled = true; _listCoin.Add(sprNum); continue; }
+			if(sCoin[i] == '.')
+			{
+				sprNum.enabled = true;
+				_listCoin.Add(sprNum);
+				continue;
+			}
 			AniNumber aniNum = new AniNumber();
 			aniNum.Setting(sprNum, (i *2),0.3f,false);
 			// Experience and coin digits all start after 1 s and differ only in roll length.
@@ -530,7 +535,12 @@ public class DLG_RESULT : MonoBehaviour {
 				sprNum.transform.localPosition = new Vector3((i * 20) - 30,0,0);
 			}
 			
-			if(sExp[i] == '.') { sprNum.enabled = true; _listExp.Add(sprNum); continue; }
+			if(sExp[i] == '.')
+			{
+				sprNum.enabled = true;
+				_listExp.Add(sprNum);
+				continue;
+			}
 			AniNumber aniNum = new AniNumber();
 			aniNum.Setting(sprNum, (i *2),0.3f,false);
 			aniNum.Start(1,int.Parse(sExp[i].ToString()),false);

@@ -608,7 +608,7 @@ public class FacebookMain : MonoBehaviour {
 		ResetPhoneBook();
 			
 		// 스마트폰 전화번호부 데이터 받아오기...
-		if( gPTBuffer.isPlatformAndroid() ) JavaCallTest.Instance.activity.Call( "GetContactDatas", "SetPhoneBookDB" );
+		JavaCallTest.Instance.activity.Call( "GetContactDatas", "SetPhoneBookDB" );
 	}
 	
 	#endregion

@@ -8,7 +8,8 @@ using System.Collections.Generic;
 /// time (Time.time).
 /// Stop and Pause act on the whole channel, the index naming the sound the caller expects there;
 /// play replaces the sound of the same group on its channel, playGround whatever is on SOUND_BGM.
-/// Channel 0 is the music: volume(0, v) and mute(0, b) set it, volume(v) and mute(b) the others.
+/// Channel 0 is the music: mute(0, b) sets it, mute(b) the others. Nothing is heard, so the volume
+/// is not kept.
 /// </summary>
 public class GameSound : MonoBehaviour
 {
@@ -24,7 +25,6 @@ public class GameSound : MonoBehaviour
 	}
 
 	private List<Track>	_listTrack	= new List<Track>();
-	private float[]		_fVolume	= new float[6] { 1, 1, 1, 1, 1, 1 };
 	private bool[]		_bMute		= new bool[6];
 
 	void Awake()
@@ -34,13 +34,10 @@ public class GameSound : MonoBehaviour
 
 	public void volume(int nChannel, float fVolume)
 	{
-		_fVolume[nChannel] = fVolume;
 	}
 
 	public void volume(float fVolume)
 	{
-		for (int i = 1; i < _fVolume.Length; i++)
-			_fVolume[i] = fVolume;
 	}
 
 	public void mute(int nChannel, bool bMute)

@@ -108,7 +108,7 @@ public class JavaCallTest : MonoBehaviour
 				picturePath += "/" + words[i];
 				if(i==1)
 				{
-					pictureLocalPath = "/" + words[i];
+					pictureLocalPath = words[i];
 				}
 				else
 				{
@@ -421,7 +421,6 @@ public class JavaCallTest : MonoBehaviour
 	
 	public void OpenOtherApp(string szGameCode)
 	{
-		if(activeInitialize == false) return;
 		openAppCode = szGameCode;
 		marketAppURL = string.Empty;
 
@@ -483,7 +482,6 @@ public class JavaCallTest : MonoBehaviour
 
 	void OpenOtherAppFromGameCode(APPInfoIcon appInfo)
 	{
-		if(activeInitialize == false) return;
 		openAppCode = appInfo.gameCode;
 		
 		int iGameCode = System.Convert.ToInt32(openAppCode);

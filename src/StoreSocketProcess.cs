@@ -1,44 +1,6 @@
-using UnityEngine;
-
 /// <summary>
 /// The game-socket work of the SCStore scene.
 /// </summary>
-public class StoreSocketProcess : MonoBehaviour
+public class StoreSocketProcess : SceneSocketProcess<StoreSocketProcess>
 {
-	public static StoreSocketProcess Instance = null;
-
-	void Awake()
-	{
-		Instance = this;
-	}
-
-	public void ResetConnection()
-	{
-		if (GameSocket.isActive)
-			GameSocket.End();
-	}
-
-	/// <summary>
-	/// The bottom bar's "My info": asks for my page (4016); its reply loads SCMyInfo.
-	/// </summary>
-	public void PP_MyPageReq()
-	{
-		MyInfoSocketProcess.SendMyPageReq();
-	}
-
-	/// <summary>
-	/// The scene's replies.
-	/// </summary>
-	void Update()
-	{
-		int nID;
-		ByteBuffer[] bBuffer;
-		while (GameSocket.ReadPacket(out nID, out bBuffer))
-		{
-			if (nID == 4016 || nID == -4016)
-			{
-				MyInfoSocketProcess.TakeMyPageReply(nID, bBuffer);
-			}
-		}
-	}
 }

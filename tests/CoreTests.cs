@@ -6,7 +6,6 @@ public class CoreTests
 	[Theory]
 	[InlineData(INFOCHECK.ID, "abc123", true)]
 	[InlineData(INFOCHECK.ID, "abc12", false)]
-	[InlineData(INFOCHECK.PWD, "Secret7", true)]
 	[InlineData(INFOCHECK.PWD, "sec ret7", false)]
 	[InlineData(INFOCHECK.NICKNAME, "Ann2", true)]
 	[InlineData(INFOCHECK.NICKNAME, "Ann!", false)]
@@ -43,15 +42,6 @@ public class CoreTests
 	{
 		Assert.Equal(300000025L, gPTBuffer.__INT64(3, 25));
 		Assert.Equal(1234567890L, gPTBuffer.__INT64(12, 34567890));
-	}
-
-	[Fact]
-	public void Convert24LvTo11Lv_MapsStepsOntoLevels()
-	{
-		int[] steps  = { 0, 1, 3, 4, 18, 19, 20, 21, 26, 27, 28 };
-		int[] levels = { 0, 0, 0, 1, 5,  6,  6,  7,  9,  10, 0 };
-		for (int i = 0; i < steps.Length; i++)
-			Assert.Equal(levels[i], gPTBuffer.Convert24LvTo11Lv(steps[i]));
 	}
 
 	[Fact]

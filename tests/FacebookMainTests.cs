@@ -9,9 +9,11 @@ public class FacebookMainTests
 {
 	const string Main = "UIRoot/FacebookMain";
 
-	// Opens the screen signed in to Facebook as Mia with two friends, once her friends are listed.
+	// Opens the screen on Android signed in to Facebook as Mia with two friends, once her friends are
+	// listed.
 	static void OpenSignedIn(GameHost host)
 	{
+		Engine.Platform = RuntimePlatform.Android;
 		FB.StandInUserId = "fb100";
 		FB.StandInUserName = "Mia";
 		FB.StandInFriends.Clear();

@@ -65,7 +65,7 @@ public static class Program
 			case "--contacts": device.Contacts.AddRange(value.Split('|')); i++; break;
 			case "--push-id": device.PushId = value; i++; break;
 			case "--installed": device.InstalledApps.AddRange(value.Split(',')); i++; break;
-			case "--picture": device.Picture = value; i++; break;
+			case "--picture": device.Picture = System.IO.Path.GetFullPath(value); i++; break;
 			case "--cut-time": Scenes.CutTime = int.Parse(value); i++; break;
 			case "--screen":
 				string[] size = value.Split('x');

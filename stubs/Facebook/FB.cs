@@ -9,7 +9,7 @@ public delegate void InitDelegate();
 
 namespace Facebook
 {
-	public enum HttpMethod { GET, POST, DELETE }
+	public enum HttpMethod { GET, POST }
 }
 
 public class FBResult
@@ -50,12 +50,10 @@ public static class FB
 
 	public static bool IsLoggedIn { get { return s_UserId.Length > 0; } }
 	public static string UserId { get { return s_UserId; } }
-	public static string AppId { get; private set; }
 
-	/// <summary>Keeps the app id; nothing else needs setting up here.</summary>
+	/// <summary>Nothing needs setting up here: answers at once.</summary>
 	public static void Init(InitDelegate onInitComplete, string appId)
 	{
-		AppId = appId;
 		if (onInitComplete != null)
 			onInitComplete();
 	}

@@ -646,8 +646,13 @@ namespace UnityEngine
 			s_Scenes[name] = build;
 		}
 
-		// Loads the scene now (Start and Update follow with the first Frame).
-		public static void LoadFirstScene(string name) { LoadLevelNow(name, null); }
+		// Loads the scene now (Start and Update follow with the first Frame). The Android player runs
+		// from the device's root directory, so there a relative file path resolves from "/".
+		public static void LoadFirstScene(string name)
+		{
+			if (Platform == RuntimePlatform.Android) Directory.SetCurrentDirectory("/");
+			LoadLevelNow(name, null);
+		}
 
 		internal static void RequestLevel(string name, AsyncOperation op)
 		{
