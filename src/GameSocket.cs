@@ -43,6 +43,7 @@ public static class GameSocket
 	static TcpClient				_client		= null;		// the open connection, null when none
 	static NetworkStream			_stream		= null;
 	static int						_nWaiting	= 0;		// requests sent on it that have had no reply yet
+	static bool						_bSent		= false;	// the last WritePacket sent its frame
 	static readonly Queue<KeyValuePair<int, ByteBuffer>>	_queue	= new Queue<KeyValuePair<int, ByteBuffer>>();
 
 	/// <summary>
@@ -52,6 +53,15 @@ public static class GameSocket
 	public static bool isActive
 	{
 		get { lock( _lock ) return _client != null; }
+	}
+
+	/// <summary>
+	/// True when the last WritePacket sent its frame, whether or not the connection has closed since
+	/// (it closes as soon as the last reply is in).
+	/// </summary>
+	public static bool isSent
+	{
+		get { lock( _lock ) return _bSent; }
 	}
 
 	/// <summary>
@@ -65,6 +75,7 @@ public static class GameSocket
 
 		lock( _lock )
 		{
+			_bSent = false;
 			if( _client == null && !open() )
 			{
 				refuse( nId );
@@ -74,6 +85,7 @@ public static class GameSocket
 			try
 			{
 				_stream.Write( bFrame.array(), 0, bFrame._nAddPos );
+				_bSent = true;
 			}
 			catch( System.Exception e )
 			{

@@ -56,7 +56,7 @@ public class GameSocketProcess : MonoBehaviour
 	private void Wait(int nID)
 	{
 		_nWaitID = nID;
-		_bSent = GameSocket.isActive;
+		_bSent = GameSocket.isSent;
 	}
 
 	void Update()

@@ -46,8 +46,9 @@ public class PANLogin : MonoBehaviour
 		if (_nWebLogin == 1)
 			return;
 
+		// Registration keeps the ID and the password in lower case (PANRegister).
 		string szID = uiID.text.ToLower();
-		string szPwd = uiPW.text;
+		string szPwd = uiPW.text.ToLower();
 		if (szID.Length == 0 || szPwd.Length == 0)
 		{
 			PANMsgBox.Instance.MessageBox(string.Empty, LTEXTMSG.get(LTEXTMSGIDX.REGISTER_ERR_INPUT_NONE));

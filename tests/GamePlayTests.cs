@@ -444,6 +444,28 @@ public class GamePlayTests
 			Assert.False(host.Server.Rounds.ContainsKey("demo01"));
 		}
 	}
+	// The connection closes as soon as the reply is in, at times before the send has returned: the
+	// reply must still be taken as the answer to a sent result, every time.
+	[Fact]
+	public void ResultRefusedByAServerThatClosesAtOnceShowsItsMessage()
+	{
+		using (GameHost host = new GameHost())
+		{
+			StartMember(host, "demo01", "demo01pw", 9);
+			host.Server.Handlers[4075] = (c, b) => { c.Refuse(4075, "The season is over."); c.Close(); };
+			PlayUntil(58f);
+			for (int i = 0; i < 200; i++)
+			{
+				if (i > 0)
+					GamePlayMgr.GetInstance().ReSendGameResultInfo();
+				host.Until(() => Shown(Dlg + "DLG_MESSAGE") || Shown(Dlg + "DLG_REPORT"), "the answer");
+				Assert.False(Shown(Dlg + "DLG_REPORT"), "sent " + (i + 1) + " times");
+				Assert.Equal("The season is over.", Text(Dlg + "DLG_MESSAGE/L_Msg"));
+				DLG_MESSAGE.Instance.EnableWindow(false);
+			}
+		}
+	}
+
 	[Fact]
 	public void FeverTimeAndFeverBombItemsStartInFeverBringCrossBombsAndAddFiveSeconds()
 	{

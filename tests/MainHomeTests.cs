@@ -120,7 +120,8 @@ public class MainHomeTests
 			host.Until(() => Application.loadedLevelName == "SCMainHome"
 			                 && Text(Home + "Label_Heart") == LTEXTUI.get(LTEXTUIIDX.COMMON_T_HEART) + " 2", "home with the new hearts");
 			Assert.Equal("4.200", Text("UIRoot/PANEL_LayerTop/Label_Coin"));
-			Assert.Equal("8:00", Text(Home + "Label_HeartTime"));
+			// Bobby's third heart has been charging (8 minutes a heart) since the server started.
+			Assert.Matches("^(8:00|7:[0-5][0-9])$", Text(Home + "Label_HeartTime"));
 		}
 	}
 }

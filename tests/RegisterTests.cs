@@ -25,19 +25,22 @@ public class RegisterTests
 		Type(Reg + "/Input_Email", email);
 	}
 
+	// The password is typed at login as it was at registration, in mixed case.
 	[Fact]
-	public void AcceptedRegistrationFillsTheLoginFormAndLogsIn()
+	public void AcceptedRegistrationFillsTheLoginFormAndTheTypedPasswordLogsIn()
 	{
 		using (GameHost host = new GameHost())
 		{
 			Open(host);
-			Fill("Carol77", "secret99", "secret99", "carol@example.com");
+			Fill("Carol77", "Secret99", "Secret99", "carol@example.com");
 			Click(Reg + "/Button_OK");
 			host.Until(() => Shown(MsgBox), "the result");
 
 			Assert.Equal(LTEXTMSG.get(LTEXTMSGIDX.REGISTER_MSG_REGRESULT_0), Text(MsgBox + "/Label_Msg"));
 			Assert.False(Shown(Reg));
+			Assert.Equal("carol77", Find("UIRoot/PANEL_Login/Input_ID").GetComponent<UIInput>().text);
 			Click(MsgBox + "/Button_OK");
+			Type("UIRoot/PANEL_Login/Input_PW", "Secret99");
 			Click("UIRoot/PANEL_Login/Button_OK");
 			host.Until(() => Application.loadedLevelName == "SCMainHome", "the home scene");
 			Assert.Equal("carol77", gPTBuffer.szLoginID);
@@ -87,12 +90,14 @@ public class RegisterTests
 		}
 	}
 
+	// The phone sends the template filled in; the server signs the account up from it.
 	[Fact]
-	public void SmsSignupHandsTheTemplateFilledInToThePhone()
+	public void SmsSignupReachesTheServerAndTheAccountLogsIn()
 	{
 		using (GameHost host = new GameHost())
 		{
 			Engine.Platform = RuntimePlatform.Android;
+			new Device { SmsCenter = host.Server.ReceiveSms }.Install();
 			host.Server.SMSSignupTemplate = "signup &lt;U&gt; &lt;P&gt; &lt;E&gt; now";
 			Open(host);
 			Fill("Dave88", "Secret77", "secret77", "dave@example.com");
@@ -100,8 +105,9 @@ public class RegisterTests
 
 			AndroidJavaObject.CallRecord sms = AndroidJavaObject.Calls.Single(r => r.methodName == "runSMS");
 			Assert.Equal("signup dave88 secret77 dave@example.com now", (string)sms.args[0]);
-			Assert.Equal("dave88", Find("UIRoot/PANEL_Login/Input_ID").GetComponent<UIInput>().text);
-			Assert.Equal("secret77", Find("UIRoot/PANEL_Login/Input_PW").GetComponent<UIInput>().text);
+			Assert.Equal("dave@example.com", host.Server.Accounts["dave88"].Email);
+			Click("UIRoot/PANEL_Login/Button_OK");
+			host.Until(() => Application.loadedLevelName == "SCMainHome", "the home scene");
 		}
 	}
 }

@@ -1,10 +1,12 @@
 // The host example's Android device: what the device does when the bridge (JavaCallTest) calls the
 // activity's Java methods, from the data the run supplies. Install() sets AndroidJavaObject.Answers;
 // each answer calls the bridge object back as the device does (UnitySendMessage, at the next frame).
-// The other Java methods (openWebClient, closeWebClient, openWeb, ShowWeb, cookieReset, runSMS,
-// runEMAIL, runCALLING) are only recorded: the device shows the page, or opens its app with the text.
+// runSMS sends the text on to SmsCenter, as the carrier does. The other Java methods (openWebClient,
+// closeWebClient, openWeb, ShowWeb, cookieReset, runEMAIL, runCALLING) are only recorded: the device
+// shows the page, or opens its app with the text.
 // A page open in the web view calls back CallFromJS or callCloseFromWeb when the user finishes there:
 // the Player's `device` command, or a test, does that.
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -21,6 +23,9 @@ public class Device
 
 	/// <summary>The contacts as GetContactDatas hands them back, one message each ("#N:name#P:number").</summary>
 	public readonly List<string> Contacts = new List<string>();
+
+	/// <summary>Where the texts sent by SMS go (the in-process server stand-in's ReceiveSms); null: nowhere.</summary>
+	public Action<string> SmsCenter;
 
 	public void Install()
 	{
@@ -46,6 +51,11 @@ public class Device
 				Send("PickedCamera", "file://" + Picture);
 				Send("SetPicturePath", "file://" + Picture);
 			}
+		};
+		AndroidJavaObject.Answers["runSMS"] = a =>
+		{
+			if (SmsCenter != null)
+				SmsCenter((string)a[0]);
 		};
 		// The callback is the method named in the call.
 		AndroidJavaObject.Answers["GetContactDatas"] = a =>

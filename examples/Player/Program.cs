@@ -100,6 +100,7 @@ public static class Program
 			if (country != null)
 				gameServer.CountryCode = country;
 			gameServer.Start();
+			device.SmsCenter = gameServer.ReceiveSms;
 			Engine.WebPort = gameServer.WebPort;
 			Engine.SocketPort = gameServer.SocketPort;
 		}

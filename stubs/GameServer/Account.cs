@@ -20,6 +20,7 @@ namespace GameServerStub
 		public long GameMoney;          // gold (stINFO_MINIPROFILE.nGAMEMONEY), sent as H/L halves split at 10^8
 		public long Coins;              // coins (stINFO_MINIPROFILE.nCOIN), the same way
 		public int Hearts = 5;          // plays left (stINFO_NOTICEINFO.nCURGAMECNT), at most GameServer.MaxHearts but for gifted ones
+		public DateTime HeartChargeStart = DateTime.Now;   // when the heart being charged began (GameServer.ChargeHearts)
 		public long LevelPoints;        // the level follows from these (GameServer.LevelOf)
 		public long BestScore;          // this week's best, what the ranking sorts by
 

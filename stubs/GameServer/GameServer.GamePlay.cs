@@ -80,6 +80,7 @@ namespace GameServerStub
 					}
 					price += one;
 				}
+				ChargeHearts(a);
 				if (a.Hearts <= 0)
 				{
 					conn.Refuse(4073, "You have no plays left. Wait for a heart or ask a friend for one.");
@@ -175,9 +176,10 @@ namespace GameServerStub
 				PKMAKER.make_Long(b, Low(a.Coins));
 				PKMAKER.make_Long(b, High(a.GameMoney));
 				PKMAKER.make_Long(b, Low(a.GameMoney));
+				int charge = ChargeHearts(a);
 				PKMAKER.make_Long(b, MaxHearts);
 				PKMAKER.make_Long(b, a.Hearts);
-				PKMAKER.make_Long(b, a.Hearts < MaxHearts ? HeartChargeSeconds : 0);
+				PKMAKER.make_Long(b, charge);
 				PKMAKER.make_Long(b, (int)a.BestScore);
 				PKMAKER.make_Long(b, total);
 				PKMAKER.make_Long(b, bonus);

@@ -99,6 +99,7 @@ namespace GameServerStub
 						coins += g.Amount;
 					a.Gifts.Remove(g);
 				}
+				ChargeHearts(a);
 				a.Hearts += hearts;
 				a.Coins += coins;
 

@@ -211,8 +211,8 @@ namespace GameServerStub
 
 			stINFO_NOTICEINFO n = new stINFO_NOTICEINFO();
 			n.nMAXGAMECNT = MaxHearts;
+			n.nCHARGETIME = ChargeHearts(a);
 			n.nCURGAMECNT = a.Hearts;
-			n.nCHARGETIME = a.Hearts < MaxHearts ? HeartChargeSeconds : 0;
 			n.nRESETTIME = (int)(reset - now).TotalSeconds;
 			n.nNEWMSGCNT = a.Gifts.Count;
 			return n;

@@ -142,6 +142,29 @@ namespace GameServerStub
 			return 500L * level * (level - 1);
 		}
 
+		/// <summary>
+		/// Gives the account the hearts charged since its charge began, one each HeartChargeSeconds up
+		/// to MaxHearts, and answers the seconds left to the next one (0 when full). Called under Lock
+		/// before Hearts is read or changed: while the hearts are full the charge begins anew at each
+		/// call, so the one after a spent heart counts from the spending.
+		/// </summary>
+		public int ChargeHearts(Account a)
+		{
+			DateTime now = DateTime.Now;
+			if (a.Hearts < MaxHearts)
+			{
+				int back = (int)((now - a.HeartChargeStart).TotalSeconds / HeartChargeSeconds);
+				a.Hearts = Math.Min(MaxHearts, a.Hearts + back);
+				a.HeartChargeStart = a.HeartChargeStart.AddSeconds((double)back * HeartChargeSeconds);
+			}
+			if (a.Hearts >= MaxHearts)
+			{
+				a.HeartChargeStart = now;
+				return 0;
+			}
+			return (int)Math.Ceiling(HeartChargeSeconds - (now - a.HeartChargeStart).TotalSeconds);
+		}
+
 		/// <summary>Binds 127.0.0.1 only: the web on WebPort, the socket on SocketPort (0: a free port each).</summary>
 		public void Start()
 		{
