@@ -48,6 +48,14 @@ public class FBUserManager
 	}
 
 	/// <summary>
+	/// The friend at this index (from 0), in the order added.
+	/// </summary>
+	public FBUserInfo GetFriend(int index)
+	{
+		return friends[index];
+	}
+
+	/// <summary>
 	/// The first friend with this name, or null.
 	/// </summary>
 	public FBUserInfo Find(string name)

@@ -57,6 +57,7 @@ public class PANEL_Invite : MonoBehaviour
 	{
         _type = RecommendListType.FACEBOOK;
         _bIsSelectAll = false;
+		FacebookAddressManager.Instance.onReceivedFriendsInfo += OnReceivedFriendsInfo;
 
 		EnableWindow(false);
 		SetUIText();
@@ -238,6 +239,19 @@ public class PANEL_Invite : MonoBehaviour
 
         OnFB_ApprequestFriends();
     }
+
+	// FacebookAddressManager has read the friends into FBUserManager: one row each, its id as the
+	// row's data.
+	void OnReceivedFriendsInfo()
+	{
+		ResetContents();
+		for(int i=0; i<FBUserManager.Instance.GetFriendCount(); i++)
+		{
+			FBUserInfo info = FBUserManager.Instance.GetFriend(i);
+			AddFriendLink(RecommendListType.FACEBOOK, info.name, info.id);
+		}
+		gridFaceBook.Reposition();
+	}
 
     void AddFriendLink(RecommendListType mType, string szName, string szData)
 	{

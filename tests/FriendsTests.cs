@@ -12,10 +12,14 @@ public class FriendsTests
 	const string Search = "UIRoot/PANEL_FindFriend";
 	const string Scroll = "UIRoot/PANEL_ScrollMessage/Window/Label_Msg";
 
-	// Logs in as demo01 and goes to the friends screen by the bottom bar.
+	// Logs in as demo01 and goes to the friends screen by the bottom bar. The Facebook user has three
+	// friends.
 	static Account ToFriends(GameHost host, string fbUser, params string[] picked)
 	{
 		FB.StandInUserId = fbUser;
+		FB.StandInFriends.Clear();
+		foreach (string id in new[] { "fb201", "fb202", "fb203" })
+			FB.StandInFriends.Add(new KeyValuePair<string, string>(id, "Friend " + id));
 		FB.StandInPicked.Clear();
 		FB.StandInPicked.AddRange(picked);
 		FB.SentRequests.Clear();
@@ -134,6 +138,8 @@ public class FriendsTests
 
 			FindFriendItem[] rows = PANEL_FindFriend.Instance.ugRoot.GetComponentsInChildren<FindFriendItem>();
 			Assert.Equal(new[] { "Bobby", "Bobcat" }, System.Array.ConvertAll(rows, r => r.ulNick.text));
+			// One friend type for the rows: Bobcat is no friend, so no row is marked as one.
+			Assert.All(rows, r => Assert.False(r.usOnGame.enabled));
 			Assert.False(Shown(Scroll));
 		}
 	}
@@ -170,30 +176,21 @@ public class FriendsTests
 		}
 	}
 
-	// The invite rows as PANEL_Invite.AddFriendLink makes them (nothing in the game calls it yet).
-	static List<GameObject> AddRows(params string[] ids)
+	// The invite panel's rows, once the friends are read.
+	static List<GameObject> Rows(GameHost host)
 	{
-		List<GameObject> rows = new List<GameObject>();
-		foreach (string id in ids)
-		{
-			LinkRecommendInfo info = new LinkRecommendInfo();
-			info.szName = "Friend " + id;
-			info.szData = id;
-			info.linkObject = NGUITools.AddChild(PANEL_Invite.Instance.gridFaceBook.gameObject, PANEL_Invite.Instance.pfFacebookITEM);
-			info.linkObject.GetComponent<InviteFaceBookItem>().UpdateInfo(info);
-			rows.Add(info.linkObject);
-		}
-		return rows;
+		host.Until(() => PANEL_Invite.Instance.gridFaceBook.GetComponentsInChildren<InviteFaceBookItem>(true).Length == 3, "the friend rows");
+		return new List<InviteFaceBookItem>(PANEL_Invite.Instance.gridFaceBook.GetComponentsInChildren<InviteFaceBookItem>(true)).ConvertAll(r => r.gameObject);
 	}
 
 	[Fact]
-	public void SelectingRowsCountsTheSelectionAndSelectAllToggles()
+	public void SelectingRowsCountsTheSelectionSelectAllTogglesAndNoneSendsNothing()
 	{
 		using (GameHost host = new GameHost())
 		{
 			ToFriends(host, "fb100");
-			PANEL_Invite.Instance.EnableWindow(true);
-			List<GameObject> rows = AddRows("fb201", "fb202", "fb203");
+			OpenInvite(host);
+			List<GameObject> rows = Rows(host);
 			string one = LTEXTUI.get(LTEXTUIIDX.SELECT_FACEBOOK_INFO_2), more = LTEXTUI.get(LTEXTUIIDX.SELECT_FACEBOOK_INFO_1);
 
 			Assert.True(NGUIHost.Click(rows[0]));
@@ -209,25 +206,28 @@ public class FriendsTests
 			Assert.Equal(more, Text(Invite + "/Label_SelectInfo"));
 			Click(Invite + "/Button_SelectAll");
 			Assert.All(rows, r => Assert.False(r.GetComponent<InviteFaceBookItem>().isSelected()));
+			Click(Invite + "/Button_Send");
+			Assert.Empty(FB.SentRequests);
 		}
 	}
 
 	[Fact]
-	public void SendingTheSelectedRowsInvitesThemThroughTheFacebookService()
+	public void TheSignedInUsersFriendsAreListedAndTheTickedOnesInvited()
 	{
 		using (GameHost host = new GameHost())
 		{
 			ToFriends(host, "fb100");
 			OpenInvite(host);
-			List<GameObject> rows = AddRows("fb201", "fb202", "fb203");
-			NGUIHost.Click(rows[0]);
+			List<GameObject> rows = Rows(host);
+			Assert.Equal(new[] { "Friend fb201", "Friend fb202", "Friend fb203" }, rows.ConvertAll(r => r.GetComponent<InviteFaceBookItem>().lbID.text));
+			NGUIHost.Click(rows[1]);
 			NGUIHost.Click(rows[2]);
 
 			Click(Invite + "/Button_Send");
 
 			KeyValuePair<string, string[]> sent = FB.SentRequests[FB.SentRequests.Count - 1];
 			Assert.Equal(gPTBuffer.FACEBOOKmsg, sent.Key);
-			Assert.Equal(new[] { "fb201", "fb203" }, sent.Value);
+			Assert.Equal(new[] { "fb202", "fb203" }, sent.Value);
 			Assert.Equal(LTEXTMSG.get(LTEXTMSGIDX.SENT_INVITE_MESSAGE), Text(Scroll));
 		}
 	}

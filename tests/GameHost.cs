@@ -23,6 +23,8 @@ public class GameHost : IDisposable
 		gPTBuffer.INFO_CONNECT = null;
 		PANEL_Invite.nFBInviteCount = 0;
 		FB.Logout();
+		FBUserManager.Instance = new FBUserManager();
+		FBUserManager.myInfo = new FBUserInfo();
 		gPTBuffer._bIsJoinRoom = false;
 		gPTBuffer.QueueSceneName = new string[] { string.Empty, "SCLogin" };
 		gPTBuffer.countryCode = string.Empty;

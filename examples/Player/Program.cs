@@ -20,6 +20,7 @@
 //     --cut-time SECONDS      the usage time left that home's cut-time panel is handed (negative: over)
 //
 // Commands: show | click PATH | type PATH TEXT | key KEYCODE | wait SECONDS | quit
+//           a PATH is as show prints it: children that share a name are numbered, Grid/Item(Clone)[2]
 //           device METHOD [ARG]   the Android device, or the page open in its web view, calls back the
 //                                 bridge object JavaCallTest (e.g. device CallFromJS MESSAGE)
 //           bridge METHOD [ARG]   what screens not in the tree ask of the bridge (RegPushMsg true|false,
@@ -127,7 +128,7 @@ public static class Program
 		if (line.Length == 0)
 			return true;
 		string[] word = line.Split(new char[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
-		GameObject target = word.Length > 1 ? GameObject.Find(word[1]) : null;
+		GameObject target = word.Length > 1 ? Find(word[1]) : null;
 		switch (word[0])
 		{
 		case "show":
@@ -181,7 +182,7 @@ public static class Program
 		{
 			if (!go.activeInHierarchy)
 				continue;
-			string path = Engine.PathOf(go);
+			string path = PathOf(go);
 			UIInput input = go.GetComponent<UIInput>();
 			UILabel label = go.GetComponent<UILabel>();
 			UISprite sprite = go.GetComponent<UISprite>();
@@ -197,5 +198,38 @@ public static class Program
 			else if (texture != null && texture.enabled)
 				Console.WriteLine(path + "  {" + (texture.mainTexture != null ? texture.mainTexture.name : string.Empty) + "}");
 		}
+	}
+
+	// An active object by its path as `show` prints it, else as GameObject.Find takes it.
+	static GameObject Find(string path)
+	{
+		foreach (GameObject go in Engine.AllGameObjects)
+			if (go.activeInHierarchy && PathOf(go) == path)
+				return go;
+		return GameObject.Find(path);
+	}
+
+	// "root/child/grandchild", where children that share a name are told apart by their place among
+	// them, from 1: "Grid/Item(Clone)[2]".
+	static string PathOf(GameObject go)
+	{
+		string path = go.name;
+		Transform parent = go.transform.parent;
+		if (parent != null)
+		{
+			int place = 0, count = 0;
+			for (int i = 0; i < parent.childCount; i++)
+			{
+				if (parent.GetChild(i).name != go.name)
+					continue;
+				count++;
+				if (parent.GetChild(i) == go.transform)
+					place = count;
+			}
+			if (count > 1)
+				path += "[" + place + "]";
+			path = PathOf(parent.gameObject) + "/" + path;
+		}
+		return path;
 	}
 }

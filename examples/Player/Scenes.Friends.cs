@@ -8,7 +8,6 @@ public static partial class Scenes
 	static void SCFriends()
 	{
 		GameObject root = BarsOnly<FriendsSocketProcess>();
-		Add<AniTickMgr>(null, "AniTickMgr");
 		InvitePanel(root);
 
 		PANEL_FindFriend find = Add<PANEL_FindFriend>(root, "PANEL_FindFriend");
@@ -37,10 +36,11 @@ public static partial class Scenes
 		Button(root, "Button_Invite", null, "OnInvite", "Invite").AddComponent<PanelOpener>();
 	}
 
-	// The invite panel with its four reward tiers and friend rows, the Facebook session service and
-	// the scroll message.
+	// The invite panel with its four reward tiers and friend rows, the Facebook session service (its
+	// steps timed by the AniTickMgr) and the scroll message.
 	static void InvitePanel(GameObject root)
 	{
+		Add<AniTickMgr>(null, "AniTickMgr");
 		FacebookAddressManager fb = Add<FacebookAddressManager>(root, "FacebookAddressManager");
 		fb.ulDebugMessage = Label(fb.gameObject, "Label_Debug");
 

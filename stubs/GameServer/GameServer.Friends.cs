@@ -79,7 +79,8 @@ namespace GameServerStub
 
 		/// <summary>
 		/// 4234 S_INFO_FINDFRIEND_R → R_INFO_FINDFRIEND: every other account whose nickname holds the
-		/// text (any case); the friend type is that of the first match (nISONGAME 1: already a friend).
+		/// text (any case). The reply has one friend type for all its rows, so it says friend
+		/// (nISONGAME 1) only when every match is the asker's friend.
 		/// </summary>
 		void OnFindFriend(GameConnection conn, ByteBuffer[] body)
 		{
@@ -101,7 +102,7 @@ namespace GameServerStub
 						found.Add(o);
 			}
 			stINFO_FRIENDTYPE type = new stINFO_FRIENDTYPE();
-			type.nISONGAME = found.Count > 0 && a.Friends.Contains(found[0].ID) ? 1 : 0;
+			type.nISONGAME = found.Count > 0 && found.TrueForAll(o => a.Friends.Contains(o.ID)) ? 1 : 0;
 
 			ByteBuffer b = new ByteBuffer();
 			PKMAKER.make_Byte(b, Math.Min(found.Count, 255));

@@ -90,14 +90,6 @@ namespace UnityEngine
 			}
 		}
 
-		// "root/child/grandchild"
-		public static string PathOf(GameObject go)
-		{
-			string path = go.name;
-			for (Transform t = go.transform.parent; t != null; t = t.parent) path = t.name + "/" + path;
-			return path;
-		}
-
 		// A prefab: an object outside the scene (never active, not found, not updated, kept across levels)
 		// for Instantiate to copy. Children parented under it are part of it.
 		public static GameObject CreatePrefab(string name) { return new GameObject(name, true); }
