@@ -21,12 +21,18 @@
 //
 // Commands: show | click PATH | type PATH TEXT | key KEYCODE | wait SECONDS | quit
 //           a PATH is as show prints it: children that share a name are numbered, Grid/Item(Clone)[2]
+//           show PATH             one object's layout: local position, a panel's clip range, a tween's from and to
+//           lobby NAME [ARG...]   one of gPTBuffer's lobby requests, or S_REQ_FREEEMONEY, over the game socket, with
+//                                 typed arguments ("text with spaces" in quotes; a record's fields as name=value)
 //           device METHOD [ARG]   the Android device, or the page open in its web view, calls back the
 //                                 bridge object JavaCallTest (e.g. device CallFromJS MESSAGE)
 //           bridge METHOD [ARG]   what screens not in the tree ask of the bridge (RegPushMsg true|false,
 //                                 OpenOtherApp CODE, JavaSMS / JavaEMAIL / JavaCALL TEXT)
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using GameServerStub;
 
@@ -132,7 +138,12 @@ public static class Program
 		switch (word[0])
 		{
 		case "show":
-			Show();
+			if (word.Length == 1)
+				Show();
+			else if (target == null)
+				Console.WriteLine("no active " + word[1]);
+			else
+				ShowLayout(target);
 			return true;
 		case "click":
 			if (target == null || !NGUIHost.Click(target))
@@ -164,10 +175,13 @@ public static class Program
 			else
 				bridge.SendMessage(word[1], word.Length < 3 ? null : word[2] == "true" || word[2] == "false" ? (object)bool.Parse(word[2]) : word[2]);
 			break;
+		case "lobby":
+			Lobby(word.Length > 1 ? word[1] : string.Empty, word.Length > 2 ? word[2] : string.Empty);
+			break;
 		case "quit":
 			return false;
 		default:
-			Console.WriteLine("commands: show | click PATH | type PATH TEXT | key KEYCODE | wait SECONDS | device METHOD [ARG] | bridge METHOD [ARG] | quit");
+			Console.WriteLine("commands: show [PATH] | click PATH | type PATH TEXT | key KEYCODE | wait SECONDS | device METHOD [ARG] | bridge METHOD [ARG] | lobby NAME [ARG...] | quit");
 			return true;
 		}
 		Engine.Run(0.5f);
@@ -198,6 +212,81 @@ public static class Program
 			else if (texture != null && texture.enabled)
 				Console.WriteLine(path + "  {" + (texture.mainTexture != null ? texture.mainTexture.name : string.Empty) + "}");
 		}
+	}
+
+	// One object's layout, where cModifyResolution leaves it.
+	static void ShowLayout(GameObject go)
+	{
+		Vector3 at = go.transform.localPosition;
+		string line = PathOf(go) + "  at " + Numbers(at.x, at.y, at.z);
+		UIPanel panel = go.GetComponent<UIPanel>();
+		if (panel != null)
+			line += "  clip " + Numbers(panel.clipRange.x, panel.clipRange.y, panel.clipRange.z, panel.clipRange.w);
+		TweenPosition tween = go.GetComponent<TweenPosition>();
+		if (tween != null)
+			line += "  tween " + Numbers(tween.from.x, tween.from.y, tween.from.z) + " -> " + Numbers(tween.to.x, tween.to.y, tween.to.z);
+		Console.WriteLine(line);
+	}
+
+	static string Numbers(params float[] v)
+	{
+		return "(" + string.Join(", ", Array.ConvertAll(v, f => f.ToString("0.##", CultureInfo.InvariantCulture))) + ")";
+	}
+
+	// The lobby requests that the screens not in the tree send.
+	static readonly string[] LobbyRequests = { "req_Login", "req_Ping", "req_Channel_List", "req_Channel_Entry", "req_MakeRoom",
+		"req_JoinRoom", "req_RoomOut", "req_ItemList", "SendSync", "req_UserInfo", "req_InviteOpen", "req_ChatMsg", "send_Config", "S_REQ_FREEEMONEY" };
+
+	// Calls the gPTBuffer helper of that name with the arguments typed as its parameters (a record
+	// parameter, stMAKEROOM or stMYINFO, takes the name=value arguments as its fields), or sends the
+	// request class of that name with its fields so set.
+	static void Lobby(string name, string rest)
+	{
+		List<string> args = new List<string>();
+		foreach (Match m in Regex.Matches(rest, "\"([^\"]*)\"|(\\S+)"))
+			args.Add(m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value);
+		if (Array.IndexOf(LobbyRequests, name) < 0)
+		{
+			Console.WriteLine("lobby requests: " + string.Join(", ", LobbyRequests));
+			return;
+		}
+		try
+		{
+			MethodInfo helper = typeof(gPTBuffer).GetMethod(name, BindingFlags.Public | BindingFlags.Static);
+			if (helper == null)
+			{
+				object request = Record(typeof(gPTBuffer).Assembly.GetType(name), args);
+				request.GetType().GetMethod("send").Invoke(request, null);
+				return;
+			}
+			ParameterInfo[] p = helper.GetParameters();
+			object[] values = new object[p.Length];
+			for (int i = 0; i < p.Length; i++)
+			{
+				Type t = p[i].ParameterType;
+				values[i] = t.IsPrimitive || t == typeof(string) ? Convert.ChangeType(args[i], t, CultureInfo.InvariantCulture) : Record(t, args);
+			}
+			helper.Invoke(null, values);
+		}
+		catch (Exception e)
+		{
+			Console.WriteLine("lobby " + name + ": " + (e.InnerException ?? e).Message);
+		}
+	}
+
+	// A new record of the type with the name=value arguments as its fields.
+	static object Record(Type type, List<string> args)
+	{
+		object record = Activator.CreateInstance(type);
+		foreach (string arg in args)
+		{
+			string[] part = arg.Split(new char[] { '=' }, 2);
+			FieldInfo f = type.GetField(part[0]);
+			if (f == null || part.Length < 2)
+				throw new ArgumentException(type.Name + " has no field " + part[0] + ", or no value for it");
+			f.SetValue(record, Convert.ChangeType(part[1], f.FieldType, CultureInfo.InvariantCulture));
+		}
+		return record;
 	}
 
 	// An active object by its path as `show` prints it, else as GameObject.Find takes it.

@@ -40,6 +40,15 @@ public static class SceneKit
 		return input;
 	}
 
+	// cModifyResolution on an element laid out on the 960-wide design: what it moves, and whether at
+	// Awake (for an element that hides itself at Start) or at Start.
+	public static void Fit(GameObject go, ProcessingType type, bool awakeMode)
+	{
+		cModifyResolution fit = go.AddComponent<cModifyResolution>();
+		fit.m_IsType = type;
+		fit.AwakeMode = awakeMode;
+	}
+
 	// A button: a collider, UIButton and a UIButtonMessage calling func on target.
 	public static GameObject Button(GameObject parent, string name, GameObject target, string func, string caption = "")
 	{

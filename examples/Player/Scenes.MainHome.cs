@@ -1,7 +1,9 @@
 // The host example's scene table: the home screen's own part of SCMainHome, wired as MainHomeInterface,
 // MainHomeRankingInfo (with its row prefab MainHomeRankingInfoItem), MainHomeSelectItem and
 // PANEL_CutTimeInfo read it: the hearts and the start button, the ranking grid, the booster picker
-// with its start button, and the cut-time panel with its button.
+// with its start button, and the cut-time panel with its button. Laid out for 960 wide, they keep
+// their place on other widths (cModifyResolution): the start button right of the centre, the ranking
+// list clipped left of it, and the picker sliding in from the right edge.
 using UnityEngine;
 using static SceneKit;
 
@@ -17,8 +19,14 @@ public static partial class Scenes
 		GameObject go = home.gameObject;
 		home.ulHeart = Label(go, "Label_Heart");
 		home.ulHeartTime = Label(go, "Label_HeartTime");
-		Button(go, "Button_Start", go, "OnStart", "Start");
+		GameObject start = Button(go, "Button_Start", go, "OnStart", "Start");
+		start.transform.localPosition = new Vector3(330f, -200f, 0f);
+		Fit(start, ProcessingType.OnlyResolutionRevision, false);
 
+		UIPanel list = ranking.gameObject.AddComponent<UIPanel>();
+		list.clipping = UIDrawCall.Clipping.HardClip;
+		list.clipRange = new Vector4(-240f, 0f, 400f, 440f);
+		Fit(ranking.gameObject, ProcessingType.OnlyNguiKindsProcessing, false);
 		ranking.ugRankList = Add<UIGrid>(ranking.gameObject, "Grid");
 		ranking.ugRankList.arrangement = UIGrid.Arrangement.Vertical;
 		ranking.pfRankItem = RankingItem();
@@ -68,6 +76,10 @@ public static partial class Scenes
 	{
 		MainHomeSelectItem pick = Add<MainHomeSelectItem>(root, "PANEL_SelectItem");
 		GameObject go = pick.gameObject;
+		TweenPosition slide = go.AddComponent<TweenPosition>();
+		slide.from = new Vector3(960f, 0f, 0f);
+		slide.to = new Vector3(240f, 0f, 0f);
+		Fit(go, ProcessingType.OnlyNguiKindsProcessing, true);
 		pick.ulTitle = Label(go, "Label_Title");
 		pick.usTitle = Sprite(go, "Sprite_Title");
 		pick.usGameItems = new UISprite[4];
