@@ -56,10 +56,9 @@ public class DLG_MESSAGE : MonoBehaviour
 		{
 			gameObject.transform.localPosition	= new Vector3(gameObject.transform.localPosition.x,
 			                                                  gameObject.transform.localPosition.y, -300.0f);
-			// The animation is started before the object is activated.
-			gameObject.animation.Play();
-
 			gameObject.SetActive(true);
+
+			gameObject.animation.Play();
 		}			
 		else
 		{

@@ -311,11 +311,13 @@ public class DLG_RANK : MonoBehaviour
 	{
 		// This edits the shared rank list in place; the final assignment stores the same list.
 		List<stINFO_RANKINFO> _listRank = gPTBuffer.INFO_CONNECT.lRANKLIST;
+		// myInfo may be the player's own entry of the list, so its old rank is kept first.
+		int nOldRank = myInfo.nRANK;
 		
 		for ( int i = 0; i < _listRank.Count; i++) 
 		{
-			// The logged-in player takes the other user's rank, then entries at or below the new
-			// user rank and below the player's rank move up by one.
+			// The logged-in player takes the other user's rank, then the others from that rank to
+			// just above the player's old rank move down by one.
 			if( _listRank[i].szID == gPTBuffer.szLoginID ) {
 				_listRank[i].nRANK = UserInfo.nRANK;
 			}
@@ -323,9 +325,9 @@ public class DLG_RANK : MonoBehaviour
 		
 		for ( int i = 0; i < _listRank.Count; i++) 
 		{
-			if( _listRank[i].nRANK >= _nUserRank && _listRank[i].nRANK > _nMyRank )
+			if( _listRank[i].szID != gPTBuffer.szLoginID && _listRank[i].nRANK >= UserInfo.nRANK && _listRank[i].nRANK < nOldRank )
 			{
-				_listRank[i].nRANK--;
+				_listRank[i].nRANK++;
 			}			
 		}
 		

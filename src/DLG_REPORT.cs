@@ -50,8 +50,8 @@ public class DLG_REPORT : MonoBehaviour
 		{
 			// Keeps x and y and moves the dialog to z = -300 before it is activated.
 			gameObject.transform.localPosition = new Vector3(gameObject.transform.localPosition.x, gameObject.transform.localPosition.y, -300.0f);
-			gameObject.animation.Play();
 			gameObject.SetActive(true);
+			gameObject.animation.Play();
 		}
 		else
 		{

@@ -675,9 +675,12 @@ public class DLG_RESULT : MonoBehaviour {
 
 	void StopInfoAni()
 	{
-		// If the bonus sprites have no running animation, the values are already final, so OK
-		// moves straight on. This reads _listBonus[0], so the list must not be empty.
-		if(GamePlayMgr.g_AniMgr.IsHave(_listBonus[0]) == false)
+		// If neither the bonus sprites nor the last experience and coin digits (which roll longest)
+		// have a running animation, the values are already final, so OK moves straight on. This
+		// reads _listBonus[0], so the list must not be empty.
+		if(GamePlayMgr.g_AniMgr.IsHave(_listBonus[0]) == false
+		   && (_listExp.Count == 0 || GamePlayMgr.g_AniMgr.IsHave(_listExp[_listExp.Count - 1]) == false)
+		   && (_listCoin.Count == 0 || GamePlayMgr.g_AniMgr.IsHave(_listCoin[_listCoin.Count - 1]) == false))
 		{
 			NextScene();
 			return;

@@ -119,6 +119,8 @@ public class MainHomeRankingInfoItem : MonoBehaviour
 	{
 		this.SetMode(RankingBarMode.ReqLinkMessage);			
 		this.linkageKind = linkKind;
+		// Taps reach every kind but the info message, which turns the collider off below.
+		ubmLinkFriend.GetComponent<BoxCollider>().enabled = true;
 		
 		switch(linkKind)
 		{

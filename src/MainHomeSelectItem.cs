@@ -237,8 +237,9 @@ public class MainHomeSelectItem : MonoBehaviour
 	}
 	void OnSelItem_0()
 	{		
-		// Every selection handler assumes exactly four items. Any other count stops before any
-		// index is used.
+		// Every selection handler assumes exactly four items. Before the list has come, or with any
+		// other count, it stops before any index is used.
+		if(INFO == null) return;
 		if(INFO.lPLAYITEMLIST.Count != 4)
 		{
 			Debug.Log("MainHomeSelectItem:UpdateItems, #ERROR PlayItem count=" + INFO.lPLAYITEMLIST.Count);
@@ -269,6 +270,7 @@ public class MainHomeSelectItem : MonoBehaviour
 	}
 	void OnSelItem_1()
 	{
+		if(INFO == null) return;
 		if(INFO.lPLAYITEMLIST.Count != 4)
 		{
 			Debug.Log("MainHomeSelectItem:UpdateItems, #ERROR PlayItem count=" + INFO.lPLAYITEMLIST.Count);
@@ -299,6 +301,7 @@ public class MainHomeSelectItem : MonoBehaviour
 	}
 	void OnSelItem_2()
 	{
+		if(INFO == null) return;
 		if(INFO.lPLAYITEMLIST.Count != 4)
 		{
 			Debug.Log("MainHomeSelectItem:UpdateItems, #ERROR PlayItem count=" + INFO.lPLAYITEMLIST.Count);
@@ -329,6 +332,7 @@ public class MainHomeSelectItem : MonoBehaviour
 	}
 	void OnSelItem_3()
 	{
+		if(INFO == null) return;
 		if(INFO.lPLAYITEMLIST.Count != 4)
 		{
 			Debug.Log("MainHomeSelectItem:UpdateItems, #ERROR PlayItem count=" + INFO.lPLAYITEMLIST.Count);

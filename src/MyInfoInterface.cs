@@ -469,7 +469,7 @@ public class MyInfoInterface : MonoBehaviour
 	{
 		// In the web player, logout stays disabled as Start set it.
 		if( bWebPlayerVersion ) return;
-		ubLogout.enabled = bEnable;
+		ubLogout.isEnabled = bEnable;
 	}
 
 	void OnCallCamera()

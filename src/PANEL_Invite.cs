@@ -190,8 +190,8 @@ public class PANEL_Invite : MonoBehaviour
 		
         JSONNode resultJson = SimpleJSON.JSON.Parse(result.Text);;
 
-        // A cancelled picker sends nothing and leaves the counters as they were.
-        if (resultJson["cancelled"].AsBool)
+        // A cancelled or failed picker sends nothing and leaves the counters as they were.
+        if (resultJson == null || resultJson["cancelled"].AsBool)
             return;
 
         string[] receivers = new string[resultJson["to"].Count];
@@ -209,7 +209,7 @@ public class PANEL_Invite : MonoBehaviour
 
         JSONNode resultJson = SimpleJSON.JSON.Parse(result.Text); ;
 
-        if (resultJson["cancelled"].AsBool)
+        if (resultJson == null || resultJson["cancelled"].AsBool)
             return;
 
         // Running total, for example 3 invites and then 2 more give 5.
@@ -330,7 +330,7 @@ public class PANEL_Invite : MonoBehaviour
         if (szInviteFBIDarray.Length > 0)
         {
             StopCoroutine("Check_FBInviteReward");
-            StartCoroutine(Check_FBInviteReward());
+            StartCoroutine("Check_FBInviteReward");
         }
     }
 

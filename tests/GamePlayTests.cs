@@ -411,6 +411,10 @@ public class GamePlayTests
 			Assert.Equal("Alice", Text(Dlg + "DLG_RANK/P_USER0/L_Nick"));
 			Assert.Equal("Bobby", Text(Dlg + "DLG_RANK/P_USER1/L_Nick"));
 			Assert.Equal("S_Text_RankUp1", SpriteName(Dlg + "DLG_RANK/S_RankText"));
+			// The stored ranking: Bobby takes Alice's first place and she moves down to second.
+			stINFO_RANKINFO alice = gPTBuffer.INFO_CONNECT.lRANKLIST.Find(r => r.szID == "demo01");
+			DLG_RANK.Instance.SetRankList(DLG_RESULT.Instance.FindMyInfo(), alice);
+			Assert.Equal(new[] { 2, 1 }, gPTBuffer.INFO_CONNECT.lRANKLIST.ConvertAll(r => r.nRANK));
 
 			Click(Dlg + "DLG_RANK/B_OK");
 			Assert.Equal("7", Text(Dlg + "DLG_LEVEL/L_Level"));

@@ -66,6 +66,21 @@ public class MainHomeTests
 			Assert.Equal("heart_plus", SpriteName(Row + "3/Button_Take/Background"));
 			Assert.True(Find(Row + "3/Button_Take").GetComponent<UIButton>().isEnabled);
 			Assert.Equal(LTEXTUI.get(LTEXTUIIDX.COMMON_T_HEART) + " 5", Text(Home + "Label_Heart"));
+
+			// Bobby passes Alice and a gift is taken: the redrawn first row, Alice's own before, is
+			// Bobby's now and shows his heart.
+			host.Server.Accounts["demo02"].BestScore = 200000;
+			Click(Row + "3/Button_Take");
+			host.Until(() => Text(Row + "0/Button_UserInfo/Label_Nick") == "Bobby", "the redrawn rows");
+			Assert.True(Shown(Row + "0/Button_Take/Background"));
+			Assert.False(Shown(Row + "1/Button_Take"));
+
+			// A link row taps again after it has shown the info message.
+			MainHomeRankingInfoItem item = Find(Row + "0").GetComponent<MainHomeRankingInfoItem>();
+			item.SetLinkFriendInfo(FriendLinkKind.InfoMessage);
+			Assert.False(NGUIHost.Click(Find(Row + "0/Button_LinkFriend")));
+			item.SetLinkFriendInfo(FriendLinkKind.Invite);
+			Assert.True(NGUIHost.Click(Find(Row + "0/Button_LinkFriend")));
 		}
 	}
 
@@ -95,6 +110,19 @@ public class MainHomeTests
 			Assert.Equal("item_back", SpriteName(Pick + "Slot0/Sprite"));
 			Assert.Equal("item_back", SpriteName(Pick + "Slot1/Sprite"));
 			Assert.Equal(Total("300"), Text(Pick + "Label_TotalGold"));
+		}
+	}
+
+	[Fact]
+	public void ABoosterTappedBeforeTheListHasComeIsNotTaken()
+	{
+		using (GameHost host = new GameHost())
+		{
+			Login(host, "demo01");
+			host.Server.Handlers[4071] = (c, b) => { };
+			Click(Home + "Button_Start");
+			Click(Pick + "Item0");
+			Assert.Equal("item_back", SpriteName(Pick + "Slot0/Sprite"));
 		}
 	}
 

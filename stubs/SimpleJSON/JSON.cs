@@ -8,8 +8,10 @@ namespace SimpleJSON
 {
 	public static class JSON
 	{
+		// Empty text gives no node (null), as SimpleJSON does.
 		public static JSONNode Parse(string aJSON)
 		{
+			if (aJSON.Trim().Length == 0) return null;
 			using (JsonDocument doc = JsonDocument.Parse(aJSON))
 				return new JSONNode(doc.RootElement.Clone());
 		}

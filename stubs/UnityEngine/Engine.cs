@@ -305,6 +305,13 @@ namespace UnityEngine
 			return co;
 		}
 
+		// Started by name: the named method's IEnumerator, which StopCoroutine(methodName) stops.
+		internal static Coroutine StartCoroutine(MonoBehaviour mb, string methodName)
+		{
+			MethodInfo m = FindMethod(mb.GetType(), methodName, 0);
+			return StartCoroutine(mb, m == null ? null : m.Invoke(mb, null) as IEnumerator, methodName);
+		}
+
 		// Runs the coroutine up to its next yield (nested IEnumerators run inside it).
 		static void Step(Coroutine co)
 		{

@@ -11,6 +11,7 @@ namespace UnityEngine
 		[NonSerialized] internal bool m_Live;     // OnEnable has run and OnDisable not since
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine, null); }
+		public Coroutine StartCoroutine(string methodName) { return Engine.StartCoroutine(this, methodName); }
 
 		public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, methodName); }
 
