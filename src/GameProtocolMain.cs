@@ -888,8 +888,8 @@ public class LTEXTMSG
                 // text stay part of the entry. Any leading key is dropped.
                 string[] oneword = one_line.Split(tabs, 2, System.StringSplitOptions.RemoveEmptyEntries);
 
-                // Only the part after the separator is stored.
-                string tempstr = oneword[1].Trim();
+                // Only the part after the separator is stored; a line with no text after it has none.
+                string tempstr = oneword.Length > 1 ? oneword[1].Trim() : System.String.Empty;
                 // A line whose text trims to empty is skipped. This shifts every later entry down
                 // one index, so enum values must count only non-empty lines.
                 if (tempstr != System.String.Empty)
@@ -920,8 +920,8 @@ public class LTEXTMSG
             bInit = Init("L_TEXT_MSG_" + gPTBuffer.curLanguage); 
         }
         int _index = (int)textidx;
-        // An index past the loaded entries yields null instead of throwing.
-        if( ltext.Count <= _index )
+        // A table never loaded, or an index past the loaded entries, yields null instead of throwing.
+        if( ltext == null || ltext.Count <= _index )
             return null;
         
         return ltext[_index];
@@ -957,7 +957,7 @@ public class LTEXTUI
                 string one_line = line[count];
                 string[] oneword = one_line.Split(tabs, 2, System.StringSplitOptions.RemoveEmptyEntries);
 
-                string tempstr = oneword[1].Trim();
+                string tempstr = oneword.Length > 1 ? oneword[1].Trim() : System.String.Empty;
                 if (tempstr != System.String.Empty)
                 {
                     ltext.Add(tempstr);
@@ -984,7 +984,7 @@ public class LTEXTUI
             Reset();
         }
         int _index = (int)textidx;
-        if( ltext.Count <= _index )
+        if( ltext == null || ltext.Count <= _index )
             return null;
         
         return ltext[_index];

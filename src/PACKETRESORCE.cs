@@ -601,7 +601,7 @@ public class R_OTHERPLAYERJOINED
 
     ~R_OTHERPLAYERJOINED()
     {
-        this.clear();
+        // A caller may still hold stUSER, so collection clears nothing.
     }
 
     public void clear()
@@ -1039,7 +1039,7 @@ public class R_GAMESTART
 
     ~R_GAMESTART()
     {
-        this.clear();
+        // A caller may still hold the dealt-card list or its records, so collection clears nothing.
     }
 
     public void clear()

@@ -132,6 +132,12 @@ public class ServerSetProcess : MonoBehaviour
 					}
 				}
 			}
+			else
+			{
+				PANLoading.Instance.EnableWindow(false);
+				PANMsgBox.Instance.Set_NetMsg(MSG_TYPE.QUIT);
+				PANMsgBox.Instance.MessageBox(string.Empty, LTEXTMSG.get(LTEXTMSGIDX.ALL_ERR_CANTJOIN_SVR));
+			}
 		}
 	}
 

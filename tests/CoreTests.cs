@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using UnityEngine;
 using Xunit;
 
 public class CoreTests
@@ -69,6 +71,36 @@ public class CoreTests
 		finally
 		{
 			gPTBuffer.curLanguage = saved;
+			LTEXTMSG.Reset();
+			LTEXTUI.Reset();
+		}
+	}
+
+	// A line with nothing after its key, or with no separator, holds no text and is skipped; a
+	// table that is not there gives no text.
+	[Fact]
+	public void TextTables_SkipLinesWithoutTextAndAMissingTableGivesNull()
+	{
+		string saved = Engine.ResourcesPath;
+		Engine.ResourcesPath = Directory.CreateTempSubdirectory().FullName;
+		try
+		{
+			File.WriteAllText(Path.Combine(Engine.ResourcesPath, "L_TEXT_MSG_" + gPTBuffer.curLanguage + ".txt"), "A\tone\nB\t\nC\ntwo,2\n");
+			File.WriteAllText(Path.Combine(Engine.ResourcesPath, "L_TEXT_UI_" + gPTBuffer.curLanguage + ".txt"), "A,\nB\tthree\n");
+			LTEXTMSG.Reset();
+			LTEXTUI.Reset();
+			Assert.Equal(new[] { "one", "2" }, LTEXTMSG.ltext.ToArray());
+			Assert.Equal(new[] { "three" }, LTEXTUI.ltext.ToArray());
+
+			Directory.Delete(Engine.ResourcesPath, true);
+			LTEXTMSG.ltext = LTEXTUI.ltext = null;
+			LTEXTMSG.bInit = LTEXTUI.bInit = false;
+			Assert.Null(LTEXTMSG.get(LTEXTMSGIDX.ALL_ERR_CANTJOIN_SVR));
+			Assert.Null(LTEXTUI.get(LTEXTUIIDX.COMMON_T_HEART));
+		}
+		finally
+		{
+			Engine.ResourcesPath = saved;
 			LTEXTMSG.Reset();
 			LTEXTUI.Reset();
 		}

@@ -72,6 +72,22 @@ public class StartupTests
 		}
 	}
 
+	[Fact]
+	public void MissingInviteTextShowsCantJoinAndOkQuits()
+	{
+		using (GameHost host = new GameHost())
+		{
+			host.Server.InviteSMS = null;
+			host.Start();
+			host.Until(() => Shown(MsgBox), "the message box");
+
+			Assert.False(Shown("UIRoot/PANEL_Loading/Window"));
+			Assert.Equal(LTEXTMSG.get(LTEXTMSGIDX.ALL_ERR_CANTJOIN_SVR), Text(MsgBox + "/Label_Msg"));
+			Click(MsgBox + "/Button_OK");
+			Assert.True(Engine.QuitRequested);
+		}
+	}
+
 	static void LogIn(GameHost host, string id, string pwd, System.Action afterStart = null)
 	{
 		host.Start();

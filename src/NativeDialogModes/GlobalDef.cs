@@ -964,7 +964,7 @@ public enum PK
 
 	R_CARDINFO = 1553,// 카드	
 
-	PACKET_MAX = 1552,
+	PACKET_MAX = 1554,
 }
 
 /// <summary>

@@ -34,7 +34,7 @@ namespace GameServerStub
 		/// <summary>"Y": the game's version is current; "N": outdated (the game offers the store address).</summary>
 		public string VersionAnswer = "Y";
 
-		/// <summary>Invite texts (REQ_INVITE_MSG type=1, 2, 3). The e-mail title and body must not hold '|'.</summary>
+		/// <summary>Invite texts (REQ_INVITE_MSG type=1, 2, 3). The e-mail title and body must not hold '|'; an SMS text of null is not found (404).</summary>
 		public string InviteSMS = "Play the block puzzle with me! Download it and invite me as a friend.";
 		public string InviteEmailTitle = "Join me in the block puzzle";
 		public string InviteEmailBody = "I play the block puzzle every day. Download it and add me as a friend!";
@@ -306,7 +306,7 @@ namespace GameServerStub
 			case WEBURL.REQ_INVITE_MSG:
 				switch (q["type"])
 				{
-				case "1": return Page(InviteSMS);
+				case "1": return InviteSMS == null ? null : Page(InviteSMS);
 				case "2": return Page(InviteEmailTitle + "|" + InviteEmailBody);
 				case "3": return Page(InviteFacebook);
 				}
