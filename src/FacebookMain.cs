@@ -412,9 +412,10 @@ public class FacebookMain : MonoBehaviour {
 					selectFriendID	= friend_id;
 				}	
 				
-				// Only id and name are cleared, so the next id and name pair starts a new entry.
+				// id, name and url are cleared, so the next id and name pair starts a new entry.
 				friend_id 				= string.Empty; 		
 				friend_name 			= string.Empty; 		
+				friend_picture_url 		= string.Empty; 		
 			}
 		}
 	}

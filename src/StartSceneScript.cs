@@ -99,8 +99,7 @@ public class webServerSet : MonoBehaviour
         }
         else
         {
-            // If parsing or the "jsonrtn0" lookup throws, the exception is swallowed and
-            // returnFunc is never called.
+            // If parsing or the "jsonrtn0" lookup throws, returnFunc is told of the failure.
             try
             {
                 bSuccess = true;
@@ -126,7 +125,7 @@ public class webServerSet : MonoBehaviour
                 // Only the text before the first '|' is returned. "key|x" gives "key".
                 returnFunc(bSuccess, token[0]);
             }
-            catch { }
+            catch { returnFunc(false, www.text); }
         }
     }
 
@@ -252,8 +251,8 @@ public class webServerSet : MonoBehaviour
             string[] stringsplit1 = new string[] { "<body>", "</body>", "<BODY>", "</BODY>" };
             string[] token1 = result.Split(stringsplit1, StringSplitOptions.RemoveEmptyEntries);
             // RemoveEmptyEntries drops the blank pieces. "<html><body>X</body></html>" gives
-            // ["<html>", "X", "</html>"], so index 1 is the body text.
-            result = token1[1];
+            // ["<html>", "X", "</html>"], so index 1 is the body text. Without it the reply fails.
+            result = token1.Length > 1 ? token1[1] : string.Empty;
 
             string szMsg1 = string.Empty;
             string szMsg2 = string.Empty;
