@@ -335,7 +335,7 @@ public class GamePlayMgr : MonoBehaviour
         // tween is turned off here.
         UISprite[] sprs = GameObject.Find("PANEL_MAIN_OBJ/P_BACK_IMG").GetComponentsInChildren<UISprite>();
 
-        (sprs[3].GetComponent<TweenColor>() as TweenColor).enabled = false;
+        sprs[3].GetComponent<TweenColor>().enabled = false;
 
         sprs[3].enabled = true;
 
@@ -518,7 +518,7 @@ public class GamePlayMgr : MonoBehaviour
 						// again on the next tick, so it shrinks as bombs are broken.
 						if (_fStartTime + 0.4f < _fSysTime && listBombPoint != null)
 						{
-							_Game_Board.BreakOneBomb((int) listBombPoint[0].x, (int) listBombPoint[0].y);
+							_Game_Board.BreakOneBomb(listBombPoint[0].x, listBombPoint[0].y);
 							_fStartTime = _fSysTime;
 						}
 					}
@@ -698,7 +698,7 @@ public class GamePlayMgr : MonoBehaviour
         if (_fGamePlayTime - _fPlayTime <= 5f && _b5Sec == false)
         {
             _Game_Board.SetAccordBlockCnt((int)(CBoard.NEAR_BOMB_TYPE.NEAR_BOMB_LARGE));
-            (_sprGameBack.GetComponent<TweenColor>() as TweenColor).enabled = true;
+            _sprGameBack.GetComponent<TweenColor>().enabled = true;
             GameSound.Instance.Stop(SOUND_TYPE.SOUND_MIDDLE_BGM2, GAME_SOUNDIDX.NS_NO_TIME);
             GameSound.Instance.play(GAME_SOUNDIDX.NS_REAL_NO_TIME, 0, true, (int)GAME_SOUND_GROUPIDX.NO_TIME_GROUP);
             _b5Sec = true;
@@ -1024,7 +1024,7 @@ public class GamePlayMgr : MonoBehaviour
         _sprTimeOverText.GetComponent<Animation>().Play();
         _sprLastBonusCat.animation.Play();
 
-        (_sprGameBack.GetComponent<TweenColor>() as TweenColor).enabled = false;
+        _sprGameBack.GetComponent<TweenColor>().enabled = false;
 
         _sprGameBack.color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
 
@@ -1333,7 +1333,7 @@ public class GamePlayMgr : MonoBehaviour
 
         if (_b5Sec)
         {
-            (_sprGameBack.GetComponent<TweenColor>() as TweenColor).enabled = false;
+            _sprGameBack.GetComponent<TweenColor>().enabled = false;
         }
 
         DLG_PAUSE.Instance.Show();
