@@ -886,18 +886,18 @@ public class GamePlayMgr : MonoBehaviour
 
     public void FeverModeStart()
     {
-        AniFrame Ani1_1 = new AniFrame();
-        Ani1_1.SetFrame("Fever_",2);
-        Ani1_1.Setting(_sprFever_Up, 0.5f, 0.0f, -1, false, false);
-        Ani1_1.Start(0.0f, 0, 1, true);
+        AniFrame Ani_FeverUp = new AniFrame();
+        Ani_FeverUp.SetFrame("Fever_",2);
+        Ani_FeverUp.Setting(_sprFever_Up, 0.5f, 0.0f, -1, false, false);
+        Ani_FeverUp.Start(0.0f, 0, 1, true);
 
-        AniFrame Ani1_11 = new AniFrame();
-        Ani1_11.SetFrame("Fever_", 2);
-        Ani1_11.Setting(_sprFever_Down, 0.5f, 0.0f, -1, false, false);
-        Ani1_11.Start(0.0f, 0, 1, true);
+        AniFrame Ani_FeverDown = new AniFrame();
+        Ani_FeverDown.SetFrame("Fever_", 2);
+        Ani_FeverDown.Setting(_sprFever_Down, 0.5f, 0.0f, -1, false, false);
+        Ani_FeverDown.Start(0.0f, 0, 1, true);
         
-        g_AniMgr.AddAni(_sprFever_Up, Ani1_1, null, null);
-        g_AniMgr.AddAni(_sprFever_Down, Ani1_11, null, null);
+        g_AniMgr.AddAni(_sprFever_Up, Ani_FeverUp, null, null);
+        g_AniMgr.AddAni(_sprFever_Down, Ani_FeverDown, null, null);
 
         _objFeverUp = Function.MakeParticleEffect("FeverEffect", "EFFECT", new Point(0,0), false);
         _objFeverUp.transform.localPosition = new Vector3(-30, 260, 0);
