@@ -280,13 +280,13 @@ public class GamePlayMgr : MonoBehaviour
 
 	void Start ()
 	{
-		GameSound.Instance.volume(0, Config.getInt(CONFIGIDX.OPTION_VOLUME) / 1000.0f);
+		GameSound.Instance.volume((int)SOUND_TYPE.SOUND_BGM, Config.getInt(CONFIGIDX.OPTION_VOLUME) / 1000.0f);
 		
 		GameSound.Instance.volume(Config.getInt(CONFIGIDX.OPTION_VOLUME) / 1000.0f);
 
 		if (Config.getInt(CONFIGIDX.SOUND_BGM) == 0)
 		{
-			GameSound.Instance.mute(0, true);
+			GameSound.Instance.mute((int)SOUND_TYPE.SOUND_BGM, true);
 		}
 		
 		if (Config.getInt(CONFIGIDX.SOUND_EFFECT) == 0)
