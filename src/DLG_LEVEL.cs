@@ -85,7 +85,7 @@ public class DLG_LEVEL : MonoBehaviour
 		gameObject.transform.localPosition	= new Vector3(0.0f,0.0f,-400.0f);
 		gameObject.SetActive(true);
 
-		GameSound.Instance.play( GAME_SOUNDIDX.NS_LEVEL_UP, 0.0f, false, 1);
+		GameSound.Instance.play( GAME_SOUNDIDX.NS_LEVEL_UP, 0.0f, false, (int)GAME_SOUND_GROUPIDX.USE_GROUP);
 		
 		animation.Play();
 

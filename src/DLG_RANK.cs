@@ -134,7 +134,7 @@ public class DLG_RANK : MonoBehaviour
 	{		
 		SetLanguage();
 		_lbOkButton.text	= GAMETEXT.get(GAME_TEXT_IDX.T_B_OK);
-		GameSound.Instance.play( GAME_SOUNDIDX.NS_CHANGE_RANK, 0.0f, false, 1);
+		GameSound.Instance.play( GAME_SOUNDIDX.NS_CHANGE_RANK, 0.0f, false, (int)GAME_SOUND_GROUPIDX.USE_GROUP);
 
 
 		gameObject.transform.localPosition	= new Vector3(gameObject.transform.localPosition.x,

@@ -108,8 +108,8 @@ public class DLG_RESULT : MonoBehaviour {
 					_objBestScore.animation.Play();
 					gameObject.animation.Play("ResultEarthquake");
 					_sprCat.animation.Play();
-					GameSound.Instance.play(GAME_SOUNDIDX.NS_BEST_RESULT_DLG, 0.5f, false, 1);
-					GameSound.Instance.play(GAME_SOUNDIDX.VS_BEST_SCORE, 0.5f, false, 1);
+					GameSound.Instance.play(GAME_SOUNDIDX.NS_BEST_RESULT_DLG, 0.5f, false, (int)GAME_SOUND_GROUPIDX.USE_GROUP);
+					GameSound.Instance.play(GAME_SOUNDIDX.VS_BEST_SCORE, 0.5f, false, (int)GAME_SOUND_GROUPIDX.USE_GROUP);
 					SoundBGM.Instance.PlayBGM(150000);
 					// Clearing the flag makes the celebration play only once per Show.
 					_bIsBestScoreStart = false;
@@ -186,7 +186,7 @@ public class DLG_RESULT : MonoBehaviour {
 
 	public void Show()
 	{
-		GameSound.Instance.play(GAME_SOUNDIDX.NS_SHOW_RESULT_DLG, 0.0f, false, 1);
+		GameSound.Instance.play(GAME_SOUNDIDX.NS_SHOW_RESULT_DLG, 0.0f, false, (int)GAME_SOUND_GROUPIDX.USE_GROUP);
 
 		transform.localPosition = new Vector3(0, 0, -400);
 		gameObject.SetActive(true);
