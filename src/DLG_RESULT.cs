@@ -291,10 +291,10 @@ public class DLG_RESULT : MonoBehaviour {
 		_nBonusCnt = sScore.Length - sLBonus.Length;
 		nScoreNumCnt = sScore.Length;
 
-		// sBonus holds the score without the bonus. diode is how many more characters the full
+		// sBonus holds the score without the bonus. nExtraCnt is how many more characters the full
 		// score has. Sprite index 0 is the rightmost character, so digits are filled from right to
 		// left.
-		int diode = sScore.Length - sBonus.Length;
+		int nExtraCnt = sScore.Length - sBonus.Length;
 		int strPoint = sBonus.Length -1;
 
 		// off 
@@ -306,7 +306,7 @@ public class DLG_RESULT : MonoBehaviour {
 		//horizen end to start
 		for (int i=0 ; i < sBonus.Length ; ++i)
 		{
-			// Index strPoint + diode - i equals sScore.Length - 1 - i. Each sprite therefore first
+			// Index strPoint + nExtraCnt - i equals sScore.Length - 1 - i. Each sprite therefore first
 			// shows the base digit and then rolls to the full-score digit in the same
 			// right-aligned position.
 			if(sBonus[strPoint - i] == '.')
@@ -323,7 +323,7 @@ public class DLG_RESULT : MonoBehaviour {
 				{
 					AniNumber aniNum = new AniNumber();
 					aniNum.Setting(_sprScoreNum[i], (sScore.Length - i) * 2,0.1f,false);
-					aniNum.Start(1.5f + i * 0.1f, int.Parse(sScore[strPoint + diode - i].ToString()),false);
+					aniNum.Start(1.5f + i * 0.1f, int.Parse(sScore[strPoint + nExtraCnt - i].ToString()),false);
 					aniNum.SetFrame("ResultNum",10);
 					GamePlayMgr.g_AniMgr.AddAni(_sprScoreNum[i],aniNum);
 				}
@@ -334,14 +334,14 @@ public class DLG_RESULT : MonoBehaviour {
 
 
 		//extend scale(")
-		if(diode > 0)
+		if(nExtraCnt > 0)
 		{
 			// Characters present only in the full score go to the sprites after the base digits.
 			// For example, with a 5-character score and a 3-character base, sprites 3 and 4 take
 			// sScore[1] and sScore[0].
-			for(int i = 0 ; i < diode ; ++i)
+			for(int i = 0 ; i < nExtraCnt ; ++i)
 			{
-				if(sScore[(diode-1) - i] == '.')
+				if(sScore[(nExtraCnt-1) - i] == '.')
 				{
 					_sprScoreNum[sBonus.Length + i].spriteName = "ResultNumComma";
 					
@@ -354,8 +354,8 @@ public class DLG_RESULT : MonoBehaviour {
 				else
 				{
 					AniNumber aniNum = new AniNumber();
-					aniNum.Setting(_sprScoreNum[sBonus.Length + i], 2*(diode - i) ,0.1f,false);
-					aniNum.Start(1.5f + (sBonus.Length + i) * 0.1f, int.Parse(sScore[(diode-1) - i].ToString()),false);
+					aniNum.Setting(_sprScoreNum[sBonus.Length + i], 2*(nExtraCnt - i) ,0.1f,false);
+					aniNum.Start(1.5f + (sBonus.Length + i) * 0.1f, int.Parse(sScore[(nExtraCnt-1) - i].ToString()),false);
 					aniNum.SetFrame("ResultNum",10);
 					GamePlayMgr.g_AniMgr.AddAni(_sprScoreNum[sBonus.Length + i],aniNum);	
 				}
