@@ -310,28 +310,28 @@ public class DLG_RANK : MonoBehaviour
 	public void SetRankList(stINFO_RANKINFO myInfo, stINFO_RANKINFO UserInfo)
 	{
 		// This edits the shared rank list in place; the final assignment stores the same list.
-		List<stINFO_RANKINFO> _listRank = gPTBuffer.INFO_CONNECT.lRANKLIST;
+		List<stINFO_RANKINFO> listRank = gPTBuffer.INFO_CONNECT.lRANKLIST;
 		// myInfo may be the player's own entry of the list, so its old rank is kept first.
 		int nOldRank = myInfo.nRANK;
 		
-		for ( int i = 0; i < _listRank.Count; i++) 
+		for ( int i = 0; i < listRank.Count; i++) 
 		{
 			// The logged-in player takes the other user's rank, then the others from that rank to
 			// just above the player's old rank move down by one.
-			if( _listRank[i].szID == gPTBuffer.szLoginID ) {
-				_listRank[i].nRANK = UserInfo.nRANK;
+			if( listRank[i].szID == gPTBuffer.szLoginID ) {
+				listRank[i].nRANK = UserInfo.nRANK;
 			}
 		}
 		
-		for ( int i = 0; i < _listRank.Count; i++) 
+		for ( int i = 0; i < listRank.Count; i++) 
 		{
-			if( _listRank[i].szID != gPTBuffer.szLoginID && _listRank[i].nRANK >= UserInfo.nRANK && _listRank[i].nRANK < nOldRank )
+			if( listRank[i].szID != gPTBuffer.szLoginID && listRank[i].nRANK >= UserInfo.nRANK && listRank[i].nRANK < nOldRank )
 			{
-				_listRank[i].nRANK++;
+				listRank[i].nRANK++;
 			}			
 		}
 		
-		gPTBuffer.INFO_CONNECT.lRANKLIST = _listRank;
+		gPTBuffer.INFO_CONNECT.lRANKLIST = listRank;
 	}
 	//=====================================================================================
 	public void SetLanguage()
