@@ -313,61 +313,61 @@ public class PANRegister : MonoBehaviour
 
 	public bool InfoCheck(INFOCHECK eInfoType, string szValue)
 	{
-		char[] array = szValue.ToCharArray();
+		char[] chars = szValue.ToCharArray();
 		switch (eInfoType)
 		{
 		case INFOCHECK.ID:
 		case INFOCHECK.PWD:
-			if (array.Length < 6)
+			if (chars.Length < 6)
 			{
 				return false;
 			}
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < chars.Length; i++)
 			{
-				int hashCode = array[i];
-				if ((hashCode < 97 || hashCode > 122) && (hashCode < 48 || hashCode > 57) && (hashCode < 65 || hashCode > 90))
+				int charCode = chars[i];
+				if ((charCode < 97 || charCode > 122) && (charCode < 48 || charCode > 57) && (charCode < 65 || charCode > 90))
 				{
 					return false;
 				}
 			}
 			break;
 		case INFOCHECK.NICKNAME:
-			if (array.Length == 0)
+			if (chars.Length == 0)
 			{
 				return false;
 			}
-			for (int j = 0; j < array.Length; j++)
+			for (int j = 0; j < chars.Length; j++)
 			{
-				int hashCode2 = array[j];
-				if ((hashCode2 < 97 || hashCode2 > 122) && (hashCode2 < 48 || hashCode2 > 57) && (hashCode2 < 65 || hashCode2 > 90))
+				int charCode = chars[j];
+				if ((charCode < 97 || charCode > 122) && (charCode < 48 || charCode > 57) && (charCode < 65 || charCode > 90))
 				{
 					return false;
 				}
 			}
 			break;
 		case INFOCHECK.PHONE:
-			if (array.Length == 0)
+			if (chars.Length == 0)
 			{
 				return false;
 			}
-			for (int k = 0; k < array.Length; k++)
+			for (int k = 0; k < chars.Length; k++)
 			{
-				int hashCode3 = array[k];
-				if (hashCode3 < 48 || hashCode3 > 57)
+				int charCode = chars[k];
+				if (charCode < 48 || charCode > 57)
 				{
 					return false;
 				}
 			}
 			break;
 		case INFOCHECK.CMND:
-			if (array.Length == 0 || array.Length < 9 || array.Length > 12)
+			if (chars.Length == 0 || chars.Length < 9 || chars.Length > 12)
 			{
 				return false;
 			}
-			for (int l = 0; l < array.Length; l++)
+			for (int l = 0; l < chars.Length; l++)
 			{
-				int hashCode4 = array[l];
-				if (hashCode4 < 48 || hashCode4 > 57)
+				int charCode = chars[l];
+				if (charCode < 48 || charCode > 57)
 				{
 					return false;
 				}
@@ -375,29 +375,29 @@ public class PANRegister : MonoBehaviour
 			break;
 		case INFOCHECK.EMAIL:
 		{
-			if (array.Length == 0)
+			if (chars.Length == 0)
 			{
 				return false;
 			}
-			int num = 0;
-			int num2 = 0;
-			for (int m = 0; m < array.Length; m++)
+			int atCount = 0;
+			int dotCount = 0;
+			for (int m = 0; m < chars.Length; m++)
 			{
-				int hashCode5 = array[m];
-				if ((hashCode5 < 97 || hashCode5 > 122) && (hashCode5 < 48 || hashCode5 > 57) && hashCode5 != 95 && hashCode5 != 45 && hashCode5 != 64 && hashCode5 != 46 && (hashCode5 < 65 || hashCode5 > 90))
+				int charCode = chars[m];
+				if ((charCode < 97 || charCode > 122) && (charCode < 48 || charCode > 57) && charCode != 95 && charCode != 45 && charCode != 64 && charCode != 46 && (charCode < 65 || charCode > 90))
 				{
 					return false;
 				}
-				if (hashCode5 == 64)
+				if (charCode == 64)
 				{
-					num++;
+					atCount++;
 				}
-				if (hashCode5 == 46)
+				if (charCode == 46)
 				{
-					num2++;
+					dotCount++;
 				}
 			}
-			if (num != 1 || num2 == 0)
+			if (atCount != 1 || dotCount == 0)
 			{
 				return false;
 			}
