@@ -265,8 +265,7 @@ public class PANRegister : MonoBehaviour
 			return;
 		}
 		this.szPwd = this._scEditPWD.text.ToLower();
-		string x = this._scEditPWDConfirm.text.ToLower();
-		if (!this.szPwd.Equals(x))
+		if (!this.szPwd.Equals(this._scEditPWDConfirm.text.ToLower()))
 		{
 			PANMsgBox.Instance.MessageBox(string.Empty, LTEXTMSG.get(LTEXTMSGIDX.REGISTER_ERR_INPUT_PWDCONFIRM));
 			return;
@@ -409,8 +408,7 @@ public class PANRegister : MonoBehaviour
 
 	private void ConvertIDLower()
 	{
-		string text = this._scEditID.text.ToLower();
-		this._scEditID.text = text;
+		this._scEditID.text = this._scEditID.text.ToLower();
 	}
 
 	private void OnIDSUBMIT()
