@@ -279,34 +279,34 @@ public class PANRegister : MonoBehaviour
 		string smsForSignup = gPTBuffer.SMS_for_Signup;
 		smsForSignup = smsForSignup.Replace("&lt;", "<");
 		smsForSignup = smsForSignup.Replace("&gt;", ">");
-		string text = string.Empty;
+		string smsText = string.Empty;
 		if (smsForSignup.Length > 6)
 		{
 			for (int i = 0; i < smsForSignup.Length; i++)
 			{
 				if (smsForSignup[i] == 'U')
 				{
-					text += this.szId;
+					smsText += this.szId;
 				}
 				else if (smsForSignup[i] == 'P')
 				{
-					text += this.szPwd;
+					smsText += this.szPwd;
 				}
 				else if (smsForSignup[i] == 'E')
 				{
-					text += this._scEditEMAIL.text;
+					smsText += this._scEditEMAIL.text;
 				}
 				else if (smsForSignup[i] != '<' && smsForSignup[i] != '>')
 				{
-					text += smsForSignup[i];
+					smsText += smsForSignup[i];
 				}
 			}
 		}
 		else
 		{
-			text = smsForSignup;
+			smsText = smsForSignup;
 		}
-		JavaCallTest.Instance.JavaSMS(text);
+		JavaCallTest.Instance.JavaSMS(smsText);
 		this.OnClose();
 	}
 
