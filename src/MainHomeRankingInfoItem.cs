@@ -309,9 +309,9 @@ public class MainHomeRankingInfoItem : MonoBehaviour
 			{
 				// Minutes and seconds come from the remainder after whole hours. For example 3725
 				// s gives "1h 2m", and 125 s gives "2:05".
-				int hour_val = (int)(rankInfo.nREMAININGTIME/3600);
-				int min_val = (int)((rankInfo.nREMAININGTIME - hour_val*3600)/60);
-				int sec_val = (int)((rankInfo.nREMAININGTIME - hour_val*3600)%60);
+				int hour_val = rankInfo.nREMAININGTIME/3600;
+				int min_val = (rankInfo.nREMAININGTIME - hour_val*3600)/60;
+				int sec_val = (rankInfo.nREMAININGTIME - hour_val*3600)%60;
 					
 				if(hour_val > 0) this.ulHeartTime.text = hour_val.ToString() + "h " + min_val.ToString() + "m";
 				else
