@@ -393,8 +393,8 @@ public class FacebookMain : MonoBehaviour {
 				UIButtonMessage	msg	= go.gameObject.GetComponent<UIButtonMessage>();
 				msg.target			= this.gameObject;
 
-				UILabel			ulName	= (UILabel)btn.transform.FindChild("NAME").GetComponent<UILabel>();
-				UILabel			ulTel	= (UILabel)btn.transform.FindChild("TEL").GetComponent<UILabel>();
+				UILabel			ulName	= btn.transform.FindChild("NAME").GetComponent<UILabel>();
+				UILabel			ulTel	= btn.transform.FindChild("TEL").GetComponent<UILabel>();
 				UITexture		utPic	= btn.gameObject.GetComponentInChildren<UITexture>();
 
 				ulName.text	= friend_name;
@@ -657,8 +657,8 @@ public class FacebookMain : MonoBehaviour {
 		msg.target			= this.gameObject;
 		msg.functionName	= "OnPhoneBookClick";
 
-		UILabel			ulName	= (UILabel)btn.transform.FindChild("NAME").GetComponent<UILabel>();
-		UILabel			ulTel	= (UILabel)btn.transform.FindChild("TEL").GetComponent<UILabel>();
+		UILabel			ulName	= btn.transform.FindChild("NAME").GetComponent<UILabel>();
+		UILabel			ulTel	= btn.transform.FindChild("TEL").GetComponent<UILabel>();
 
 		ulName.text	= szName[0];
 		if( szTel != null && szTel.Length > 0 )
@@ -679,7 +679,7 @@ public class FacebookMain : MonoBehaviour {
         UITexture utPic	= null;
 		for( int i = 0; i < cnt; i++ )
         {
-			ulName	= (UILabel)buttons[i].transform.FindChild("NAME").GetComponent<UILabel>();
+			ulName	= buttons[i].transform.FindChild("NAME").GetComponent<UILabel>();
             if( ulName != null )
             {
 				// The first row with a matching name wins.
@@ -704,7 +704,7 @@ public class FacebookMain : MonoBehaviour {
         UITexture utPic	= null;
 		for( int i = 0; i < cnt; i++ )
         {
-			ulName	= (UILabel)buttons[i].transform.FindChild("NAME").GetComponent<UILabel>();
+			ulName	= buttons[i].transform.FindChild("NAME").GetComponent<UILabel>();
             if( ulName != null )
             {
 				if( name.Equals( ulName.text ) )
