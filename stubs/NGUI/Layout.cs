@@ -78,7 +78,7 @@ public static class NGUITools
 	// A copy of the prefab under the parent, at the parent's origin.
 	public static GameObject AddChild(GameObject parent, GameObject prefab)
 	{
-		GameObject go = UnityEngine.Object.Instantiate(prefab) as GameObject;
+		GameObject go = UnityEngine.Object.Instantiate(prefab);
 		if (go != null && parent != null)
 		{
 			Transform t = go.transform;
