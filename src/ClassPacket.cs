@@ -56,7 +56,7 @@ public class S_USERSERVICESTOP
 		
 		// Message id 3009 identifies this request to the server. Only the first _nAddPos bytes of
 		// the buffer array are sent.
-		GameSocket.WritePacket(3009, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)PK.S_USERSERVICESTOP, bBuffer.array(), bBuffer._nAddPos);
 	}
 	
 	~S_USERSERVICESTOP()
@@ -100,7 +100,7 @@ public class S_DELETEROOM
 		
 		// Message id 3010 identifies the room deletion to the server. The byte count comes from
 		// _nAddPos, not from the array length.
-		GameSocket.WritePacket(3010, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)PK.S_DELETEROOM, bBuffer.array(), bBuffer._nAddPos);
 
 	}
 	
@@ -960,7 +960,7 @@ public class S_CONNECTREQUEST
 		PKMAKER.make_String( bBuffer, szPROVIDEID );
 		
 		// Message id 1002 carries the login request. The server expects exactly this field order.
-		GameSocket.WritePacket( 1002, bBuffer.array(), bBuffer._nAddPos );
+		GameSocket.WritePacket( (int)PK.S_CONNECTREQUEST, bBuffer.array(), bBuffer._nAddPos );
 	}
 
 	~S_CONNECTREQUEST()
@@ -1116,7 +1116,7 @@ public class S_DISCONNECTED
 	public void send()
 	{		
 		ByteBuffer bBuffer = new ByteBuffer();
-		GameSocket.WritePacket( 1005, bBuffer.array(), bBuffer._nAddPos );
+		GameSocket.WritePacket( (int)PK.S_DISCONNECTED, bBuffer.array(), bBuffer._nAddPos );
 	}
 
 	~S_DISCONNECTED()
@@ -1140,7 +1140,7 @@ public class S_PING
 	public void send()
 	{		
 		ByteBuffer bBuffer = new ByteBuffer();
-		GameSocket.WritePacket( 1006, bBuffer.array(), bBuffer._nAddPos );
+		GameSocket.WritePacket( (int)PK.S_PING, bBuffer.array(), bBuffer._nAddPos );
 	}
 
 	~S_PING()
