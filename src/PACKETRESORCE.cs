@@ -419,7 +419,7 @@ public class S_INTOSESSIONROOM
         PKMAKER.make_Byte(bBuffer, this.nALZZAINVITE);
         // Only the first _nAddPos bytes of the backing array are sent. The array can be larger
         // than what was written.
-        GameSocket.WritePacket(1501, bBuffer.array(), bBuffer._nAddPos);
+        GameSocket.WritePacket((int)PK.S_INTOSESSIONROOM, bBuffer.array(), bBuffer._nAddPos);
     }
 
     ~S_INTOSESSIONROOM()
@@ -646,7 +646,7 @@ public class S_OUTTOSESSIONROOM
     public void send()
     {
         ByteBuffer bBuffer = new ByteBuffer();
-        GameSocket.WritePacket(1507, bBuffer.array(), bBuffer._nAddPos);
+        GameSocket.WritePacket((int)PK.S_OUTTOSESSIONROOM, bBuffer.array(), bBuffer._nAddPos);
     }
 
     ~S_OUTTOSESSIONROOM()
@@ -688,7 +688,7 @@ public class S_SESSIONINVITEREQUEST
     public void send()
     {
         ByteBuffer bBuffer = new ByteBuffer();
-        GameSocket.WritePacket(1509, bBuffer.array(), bBuffer._nAddPos);
+        GameSocket.WritePacket((int)PK.S_SESSIONINVITEREQUEST, bBuffer.array(), bBuffer._nAddPos);
     }
 
 
@@ -755,7 +755,7 @@ public class S_SESSIONINVITE
     {
         ByteBuffer bBuffer = new ByteBuffer();
         PKMAKER.make_String(bBuffer, szID);
-        GameSocket.WritePacket(1511, bBuffer.array(), bBuffer._nAddPos);
+        GameSocket.WritePacket((int)PK.S_SESSIONINVITE, bBuffer.array(), bBuffer._nAddPos);
     }
 
 
@@ -886,7 +886,7 @@ public class S_SESSIONGAMEDATA
     {
         ByteBuffer bBuffer = new ByteBuffer();
         PKMAKER.make_ByteArray(bBuffer, szDATA);
-        GameSocket.WritePacket(1514, bBuffer.array(), bBuffer._nAddPos);
+        GameSocket.WritePacket((int)PK.S_SESSIONGAMEDATA, bBuffer.array(), bBuffer._nAddPos);
     }
 
 
@@ -996,7 +996,7 @@ public class S_GAMESTART
     public void send()
     {
         ByteBuffer bBuffer = new ByteBuffer();
-        GameSocket.WritePacket(1519, bBuffer.array(), bBuffer._nAddPos);
+        GameSocket.WritePacket((int)PK.S_GAMESTART, bBuffer.array(), bBuffer._nAddPos);
     }
 
 
@@ -1112,7 +1112,7 @@ public class S_VIEWPEOPLECHANGE
         ByteBuffer bBuffer = new ByteBuffer();
         PKMAKER.make_String(bBuffer, szID);
         PKMAKER.make_Byte(bBuffer, nSERIAL);
-        GameSocket.WritePacket(1523, bBuffer.array(), bBuffer._nAddPos);
+        GameSocket.WritePacket((int)PK.S_VIEWPEOPLECHANGE, bBuffer.array(), bBuffer._nAddPos);
     }
 
 
@@ -1167,7 +1167,7 @@ public class S_SESSIONCHATMSG
     {
         ByteBuffer bBuffer = new ByteBuffer();
         PKMAKER.make_String(bBuffer, szCHATMSG);
-        GameSocket.WritePacket(1525, bBuffer.array(), bBuffer._nAddPos);
+        GameSocket.WritePacket((int)PK.S_SESSIONCHATMSG, bBuffer.array(), bBuffer._nAddPos);
     }
 
 
@@ -1219,7 +1219,7 @@ public class S_GAMESINC
     {
         ByteBuffer bBuffer = new ByteBuffer();
         PKMAKER.make_Byte(bBuffer, nSTEP);
-        GameSocket.WritePacket(1527, bBuffer.array(), bBuffer._nAddPos);
+        GameSocket.WritePacket((int)PK.S_GAMESINC, bBuffer.array(), bBuffer._nAddPos);
     }
 
 
@@ -1316,7 +1316,7 @@ public class S_GAMECHANGESINC
         ByteBuffer bBuffer = new ByteBuffer();
         PKMAKER.make_String(bBuffer, this.szUSERID);
         PKMAKER.make_Byte(bBuffer, this.nUSERSERIAL);
-        GameSocket.WritePacket(1530, bBuffer.array(), bBuffer._nAddPos);
+        GameSocket.WritePacket((int)PK.S_GAMECHANGESINC, bBuffer.array(), bBuffer._nAddPos);
     }
 
 
@@ -1368,7 +1368,7 @@ public class S_AUTOJOKBO
         ByteBuffer bBuffer = new ByteBuffer();
         PKMAKER.make_String(bBuffer, szUSERID);
         PKMAKER.make_Byte(bBuffer, this.nOVER);
-        GameSocket.WritePacket(1532, bBuffer.array(), bBuffer._nAddPos);
+        GameSocket.WritePacket((int)PK.S_AUTOJOKBO, bBuffer.array(), bBuffer._nAddPos);
     }
 
 
