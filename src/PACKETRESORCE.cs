@@ -49,15 +49,15 @@ public class stCARDDATA
         this.nSET = PKMAKER.get_Byte(bBuffer);
         this.nSPECIAL = PKMAKER.get_Byte(bBuffer);
         this.nDISCONNECT = PKMAKER.get_Byte(bBuffer);
-        int num = 0;
+        int nCount = 0;
         // The count is read as a Long even though the flags above are Bytes. A count of 0 reads no
         // card records and leaves the list unchanged.
-        num = PKMAKER.get_Long(bBuffer);
-        for (int i = 0; i < num; i++)
+        nCount = PKMAKER.get_Long(bBuffer);
+        for (int i = 0; i < nCount; i++)
         {
-            stCARDINFO stcardinfo = new stCARDINFO();
-            stcardinfo.set(bBuffer);
-            this.lUSERCARDINFO.Add(stcardinfo);
+            stCARDINFO stCard = new stCARDINFO();
+            stCard.set(bBuffer);
+            this.lUSERCARDINFO.Add(stCard);
         }
     }
 
@@ -75,8 +75,8 @@ public class stCARDDATA
         PKMAKER.make_Long(bBuffer, count);
         for (int i = 0; i < count; i++)
         {
-            stCARDINFO stcardinfo = this.lUSERCARDINFO[i];
-            stcardinfo.get(bBuffer);
+            stCARDINFO stCard = this.lUSERCARDINFO[i];
+            stCard.get(bBuffer);
         }
     }
 
@@ -92,8 +92,8 @@ public class stCARDDATA
         // stCARDINFO objects also sees them reset.
         for (int i = 0; i < this.lUSERCARDINFO.Count; i++)
         {
-            stCARDINFO stcardinfo = this.lUSERCARDINFO[i];
-            stcardinfo.clear();
+            stCARDINFO stCard = this.lUSERCARDINFO[i];
+            stCard.clear();
         }
         this.lUSERCARDINFO.Clear();
     }
@@ -229,25 +229,25 @@ public class stRESULTPART
         this.szBASISID = PKMAKER.get_String(bBuffer);
         this.nSPECIAL = PKMAKER.get_Byte(bBuffer);
         this.nFAIL = PKMAKER.get_Byte(bBuffer);
-        int num = 0;
-        num = PKMAKER.get_Long(bBuffer);
-        for (int i = 0; i < num; i++)
+        int nCount = 0;
+        nCount = PKMAKER.get_Long(bBuffer);
+        for (int i = 0; i < nCount; i++)
         {
-            stCARDINFO stcardinfo = new stCARDINFO();
-            stcardinfo.set(bBuffer);
-            this.lCARD.Add(stcardinfo);
+            stCARDINFO stCard = new stCARDINFO();
+            stCard.set(bBuffer);
+            this.lCARD.Add(stCard);
         }
 
-        // Resetting num to 0 has no effect because the next line overwrites it. The second count
+        // Resetting nCount to 0 has no effect because the next line overwrites it. The second count
         // is read only after every card record has been consumed, so the card count must be exact
         // or this count is read from the middle of a card.
-        num = 0;
-        num = PKMAKER.get_Long(bBuffer);
-        for (int j = 0; j < num; j++)
+        nCount = 0;
+        nCount = PKMAKER.get_Long(bBuffer);
+        for (int j = 0; j < nCount; j++)
         {
-            stRESULTPARTINFO stresultpartinfo = new stRESULTPARTINFO();
-            stresultpartinfo.set(bBuffer);
-            this.lWINLOSE.Add(stresultpartinfo);
+            stRESULTPARTINFO stWinLose = new stRESULTPARTINFO();
+            stWinLose.set(bBuffer);
+            this.lWINLOSE.Add(stWinLose);
         }
     }
 
@@ -260,8 +260,8 @@ public class stRESULTPART
         PKMAKER.make_Long(bBuffer, count);
         for (int i = 0; i < count; i++)
         {
-            stCARDINFO stcardinfo = this.lCARD[i];
-            stcardinfo.get(bBuffer);
+            stCARDINFO stCard = this.lCARD[i];
+            stCard.get(bBuffer);
         }
 
         // The write order must mirror set: all cards, then the win/lose count and entries.
@@ -269,8 +269,8 @@ public class stRESULTPART
         PKMAKER.make_Long(bBuffer, count);
         for (int j = 0; j < count; j++)
         {
-            stRESULTPARTINFO stresultpartinfo = this.lWINLOSE[j];
-            stresultpartinfo.get(bBuffer);
+            stRESULTPARTINFO stWinLose = this.lWINLOSE[j];
+            stWinLose.get(bBuffer);
         }
     }
 
@@ -281,15 +281,15 @@ public class stRESULTPART
         this.nFAIL = 0;
         for (int i = 0; i < this.lCARD.Count; i++)
         {
-            stCARDINFO stcardinfo = this.lCARD[i];
-            stcardinfo.clear();
+            stCARDINFO stCard = this.lCARD[i];
+            stCard.clear();
         }
 
         this.lCARD.Clear();
         for (int j = 0; j < this.lWINLOSE.Count; j++)
         {
-            stRESULTPARTINFO stresultpartinfo = this.lWINLOSE[j];
-            stresultpartinfo.clear();
+            stRESULTPARTINFO stWinLose = this.lWINLOSE[j];
+            stWinLose.clear();
         }
 
         this.lWINLOSE.Clear();
@@ -538,15 +538,15 @@ public class R_GAMEUSERLIST
 
     public R_GAMEUSERLIST(ByteBuffer[] bBuffer)
     {
-        int num = 0;
+        int nCount = 0;
         this.lUSERS = new List<stSESSIONUSERINFO>();
-        num = PKMAKER.get_Long(bBuffer);
+        nCount = PKMAKER.get_Long(bBuffer);
 
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < nCount; i++)
         {
-            stSESSIONUSERINFO stsessionuserinfo = new stSESSIONUSERINFO();
-            stsessionuserinfo.set(bBuffer);
-            this.lUSERS.Add(stsessionuserinfo);
+            stSESSIONUSERINFO stUser = new stSESSIONUSERINFO();
+            stUser.set(bBuffer);
+            this.lUSERS.Add(stUser);
         }
     }
 
@@ -559,8 +559,8 @@ public class R_GAMEUSERLIST
     {
         for (int i = 0; i < this.lUSERS.Count; i++)
         {
-            stSESSIONUSERINFO stsessionuserinfo = this.lUSERS[i];
-            stsessionuserinfo.clear();
+            stSESSIONUSERINFO stUser = this.lUSERS[i];
+            stUser.clear();
         }
 
         this.lUSERS.Clear();
@@ -711,15 +711,15 @@ public class R_SESSIONINVITEREQUEST
 
     public R_SESSIONINVITEREQUEST(ByteBuffer[] bBuffer)
     {
-        int num = 0;
+        int nCount = 0;
         lUSERS = new List<stSESSIONINVITELIST>();
-        num = PKMAKER.get_Long(bBuffer);
+        nCount = PKMAKER.get_Long(bBuffer);
 
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < nCount; i++)
         {
-            stSESSIONINVITELIST stsessioninvitelist = new stSESSIONINVITELIST();
-            stsessioninvitelist.set(bBuffer);
-            this.lUSERS.Add(stsessioninvitelist);
+            stSESSIONINVITELIST stUser = new stSESSIONINVITELIST();
+            stUser.set(bBuffer);
+            this.lUSERS.Add(stUser);
         }
     }
 
@@ -732,8 +732,8 @@ public class R_SESSIONINVITEREQUEST
     {
         for (int i = 0; i < this.lUSERS.Count; i++)
         {
-            stSESSIONINVITELIST stsessioninvitelist = this.lUSERS[i];
-            stsessioninvitelist.clear();
+            stSESSIONINVITELIST stUser = this.lUSERS[i];
+            stUser.clear();
         }
 
         this.lUSERS.Clear();
@@ -1025,15 +1025,15 @@ public class R_GAMESTART
         nGAMECNT = PKMAKER.get_Long(bBuffer);
         nSTATE = PKMAKER.get_Byte(bBuffer);
         szSUNID = PKMAKER.get_String(bBuffer);
-        int num = 0;
+        int nCount = 0;
         lDIVIDUSERCARD = new List<stDIVIDCARD>();
-        num = PKMAKER.get_Long(bBuffer);
+        nCount = PKMAKER.get_Long(bBuffer);
 
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < nCount; i++)
         {
-            stDIVIDCARD stdividcard = new stDIVIDCARD();
-            stdividcard.set(bBuffer);
-            this.lDIVIDUSERCARD.Add(stdividcard);
+            stDIVIDCARD stUserCard = new stDIVIDCARD();
+            stUserCard.set(bBuffer);
+            this.lDIVIDUSERCARD.Add(stUserCard);
         }
     }
 
@@ -1049,8 +1049,8 @@ public class R_GAMESTART
         szSUNID = string.Empty;
         for (int i = 0; i < this.lDIVIDUSERCARD.Count; i++)
         {
-            stDIVIDCARD stdividcard = this.lDIVIDUSERCARD[i];
-            stdividcard.clear();
+            stDIVIDCARD stUserCard = this.lDIVIDUSERCARD[i];
+            stUserCard.clear();
         }
 
         this.lDIVIDUSERCARD.Clear();
@@ -1269,15 +1269,15 @@ public class R_GAMECHANGESINC
     public R_GAMECHANGESINC(ByteBuffer[] bBuffer)
     {
         nCHANGECT = PKMAKER.get_Byte(bBuffer);
-        int num = 0;
+        int nCount = 0;
         lCHANGE = new List<stCHANGEPEOPLE>();
 
-        num = PKMAKER.get_Long(bBuffer);
-        for (int i = 0; i < num; i++)
+        nCount = PKMAKER.get_Long(bBuffer);
+        for (int i = 0; i < nCount; i++)
         {
-            stCHANGEPEOPLE stchangepeople = new stCHANGEPEOPLE();
-            stchangepeople.set(bBuffer);
-            this.lCHANGE.Add(stchangepeople);
+            stCHANGEPEOPLE stChange = new stCHANGEPEOPLE();
+            stChange.set(bBuffer);
+            this.lCHANGE.Add(stChange);
         }
     }
 
@@ -1291,8 +1291,8 @@ public class R_GAMECHANGESINC
         nCHANGECT = 0;
         for (int i = 0; i < this.lCHANGE.Count; i++)
         {
-            stCHANGEPEOPLE stchangepeople = this.lCHANGE[i];
-            stchangepeople.clear();
+            stCHANGEPEOPLE stChange = this.lCHANGE[i];
+            stChange.clear();
         }
 
         this.lCHANGE.Clear();
