@@ -1014,7 +1014,7 @@ public class S_ONEUSERDISCONNECT
         PKMAKER.make_String( bBuffer, szID );
         PKMAKER.make_String( bBuffer, szSTATEMENT );
 
-        GameSocket.WritePacket( 3001, bBuffer.array(), bBuffer._nAddPos );
+        GameSocket.WritePacket( (int)PK.S_ONEUSERDISCONNECT, bBuffer.array(), bBuffer._nAddPos );
 	}
 
 	~S_ONEUSERDISCONNECT()
@@ -1074,7 +1074,7 @@ public class S_ONEUSERMESSAGESEND
         PKMAKER.make_String( bBuffer, szID );
         PKMAKER.make_String( bBuffer, szMSG );
 
-        GameSocket.WritePacket( 3003, bBuffer.array(), bBuffer._nAddPos );
+        GameSocket.WritePacket( (int)PK.S_ONEUSERMESSAGESEND, bBuffer.array(), bBuffer._nAddPos );
 	}
 
 	~S_ONEUSERMESSAGESEND()
@@ -1137,7 +1137,7 @@ public class S_PUSHMESSAGESEND
         PKMAKER.make_String( bBuffer, szID );
         PKMAKER.make_String( bBuffer, szMSG );
 
-        GameSocket.WritePacket( 3005, bBuffer.array(), bBuffer._nAddPos );
+        GameSocket.WritePacket( (int)PK.S_PUSHMESSAGESEND, bBuffer.array(), bBuffer._nAddPos );
 	}
 
 	~S_PUSHMESSAGESEND()
@@ -1203,7 +1203,7 @@ public class S_ALLDLGUSERMESSAGESEND
         PKMAKER.make_Long( bBuffer, nLIMITTIME );
         PKMAKER.make_String( bBuffer, szMSG );
 
-        GameSocket.WritePacket( 3007, bBuffer.array(), bBuffer._nAddPos );
+        GameSocket.WritePacket( (int)PK.S_ALLDLGUSERMESSAGESEND, bBuffer.array(), bBuffer._nAddPos );
 	}
 
 	~S_ALLDLGUSERMESSAGESEND()
