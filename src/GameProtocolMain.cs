@@ -880,10 +880,10 @@ public class LTEXTMSG
             // Split on CR and LF, dropping blank lines, so both CRLF and LF files load the same.
             string[] line = data.text.Split(strec, System.StringSplitOptions.RemoveEmptyEntries);
 
-            for (int count = 0; count < line.Length; count++)
+            for (int i = 0; i < line.Length; i++)
             {
                 char[] tabs = { ',', '\t' };
-                string one_line = line[count];
+                string one_line = line[i];
                 // Split into at most two parts at the first comma or tab, so commas later in the
                 // text stay part of the entry. Any leading key is dropped.
                 string[] oneword = one_line.Split(tabs, 2, System.StringSplitOptions.RemoveEmptyEntries);
@@ -951,10 +951,10 @@ public class LTEXTUI
             char[] strec = { '\r', '\n' };
             string[] line = data.text.Split(strec, System.StringSplitOptions.RemoveEmptyEntries);
 
-            for (int count = 0; count < line.Length; count++)
+            for (int i = 0; i < line.Length; i++)
             {
                 char[] tabs = { ',', '\t' };
-                string one_line = line[count];
+                string one_line = line[i];
                 string[] oneword = one_line.Split(tabs, 2, System.StringSplitOptions.RemoveEmptyEntries);
 
                 string tempstr = oneword.Length > 1 ? oneword[1].Trim() : System.String.Empty;
