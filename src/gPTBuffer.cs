@@ -452,13 +452,13 @@ public class gPTBuffer {
             if (valueChr.Length < 6)
                 return false;
 
-            int hash;
+            int code;
             for (int i = 0; i < valueChr.Length; i++)
             {
-                hash = valueChr[i];
-                if ((hash >= 97 && hash <= 122)    // ~ a ~ z
-                 || (hash >= 48 && hash <= 57)     // ~ 0 ~ 9
-                 || (hash >= 65 && hash <= 90))    // ~ A ~ Z
+                code = valueChr[i];
+                if ((code >= 97 && code <= 122)    // ~ a ~ z
+                 || (code >= 48 && code <= 57)     // ~ 0 ~ 9
+                 || (code >= 65 && code <= 90))    // ~ A ~ Z
                     continue;
                 
                 return false;
@@ -470,13 +470,13 @@ public class gPTBuffer {
             if (valueChr.Length <= 0)
                 return false;
 
-            int hash;
+            int code;
             for (int i = 0; i < valueChr.Length; i++)
             {
-                hash = valueChr[i];
-                if ((hash >= 97 && hash <= 122)    // ~ a ~ z
-                 || (hash >= 48 && hash <= 57)     // ~ 0 ~ 9
-                 || (hash >= 65 && hash <= 90))    // ~ A ~ Z
+                code = valueChr[i];
+                if ((code >= 97 && code <= 122)    // ~ a ~ z
+                 || (code >= 48 && code <= 57)     // ~ 0 ~ 9
+                 || (code >= 65 && code <= 90))    // ~ A ~ Z
                     continue;
                 
                 return false;
@@ -488,11 +488,11 @@ public class gPTBuffer {
             if (valueChr.Length <= 0)
                 return false;
 
-            int hash;
+            int code;
             for (int i = 0; i < valueChr.Length; i++)
             {
-                hash = valueChr[i];
-                if (hash >= 48 && hash <= 57)     // ~ 0 ~ 9
+                code = valueChr[i];
+                if (code >= 48 && code <= 57)     // ~ 0 ~ 9
                     continue;
                 
                 return false;
@@ -504,19 +504,19 @@ public class gPTBuffer {
             if (valueChr.Length <= 0)
                 return false;
 
-            int hash;
+            int code;
             int cntAT = 0, cntDot = 0;
             for (int i = 0; i < valueChr.Length; i++)
             {
-                hash = valueChr[i];
-                if ((hash >= 97 && hash <= 122)    // ~ a ~ z
-                 || (hash >= 48 && hash <= 57)     // ~ 0 ~ 9
-                 || (hash == 64) || (hash == 46)   // ~ @ || .
-                 || (hash >= 65 && hash <= 90))    // ~ A ~ Z
+                code = valueChr[i];
+                if ((code >= 97 && code <= 122)    // ~ a ~ z
+                 || (code >= 48 && code <= 57)     // ~ 0 ~ 9
+                 || (code == 64) || (code == 46)   // ~ @ || .
+                 || (code >= 65 && code <= 90))    // ~ A ~ Z
                 {
-                    if (hash == 64)
+                    if (code == 64)
                         cntAT++;
-                    if (hash == 46)
+                    if (code == 46)
                         cntDot++;
                 }
                 else
