@@ -106,18 +106,18 @@ public class ServerSetProcess : MonoBehaviour
 				else if (webInviteMsg.Instance._eMsg == WEB_MSG.EMAIL)
 				{
 					string szSuccessMsg = webInviteMsg.Instance.szSuccessMsg;
-					string[] array = szSuccessMsg.Split(new char[]
+					string[] field = szSuccessMsg.Split(new char[]
 					{
 						'|'
 					});
-					if (array.Length == 0 || array.Length == 1)
+					if (field.Length == 0 || field.Length == 1)
 					{
 						gPTBuffer.EMAILmsg = szSuccessMsg;
 					}
-					else if (array.Length == 2)
+					else if (field.Length == 2)
 					{
-						gPTBuffer.EMAILtitle = array[0];
-						gPTBuffer.EMAILmsg = array[1];
+						gPTBuffer.EMAILtitle = field[0];
+						gPTBuffer.EMAILmsg = field[1];
 					}
 					webInviteMsg.Instance.Get_InviteMsg(WEB_MSG.FACEBOOK);
 				}
@@ -149,10 +149,10 @@ public class ServerSetProcess : MonoBehaviour
 	{
 		for (int i = 0; i < webAppInfos.appList.Count; i++)
 		{
-			APP_STATE aPP_STATE = webAppInfos.appList[i];
-			if (aPP_STATE.szGameCode.Equals(gPTBuffer.GetGameCode()))
+			APP_STATE app = webAppInfos.appList[i];
+			if (app.szGameCode.Equals(gPTBuffer.GetGameCode()))
 			{
-				Application.OpenURL(aPP_STATE.szAndroidUrl);
+				Application.OpenURL(app.szAndroidUrl);
 				Application.Quit();
 				return;
 			}
