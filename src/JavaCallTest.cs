@@ -79,11 +79,11 @@ public class JavaCallTest : MonoBehaviour
         checkLog = newAndroidLog;
     }
 	
-	void PickedCamera(string newAndroidLog)
+	void PickedCamera(string fileUrl)
     {
 		actionStateMsg = "Camera Capture";
 		char[] seps = {'/'};
-		string[] words = newAndroidLog.Split(seps, StringSplitOptions.RemoveEmptyEntries);
+		string[] words = fileUrl.Split(seps, StringSplitOptions.RemoveEmptyEntries);
 		
 		picturePath = "file://";
 		for(int i=0; i<words.Length; i++)
@@ -93,10 +93,10 @@ public class JavaCallTest : MonoBehaviour
         }
     }
 	
-	void SetPicturePath(string newAndroidLog)
+	void SetPicturePath(string fileUrl)
     {
 		char[] seps = {'/'};
-		string[] words = newAndroidLog.Split(seps, StringSplitOptions.RemoveEmptyEntries);
+		string[] words = fileUrl.Split(seps, StringSplitOptions.RemoveEmptyEntries);
 		
 		picturePath = "file://";
 		pictureLocalPath = string.Empty;
