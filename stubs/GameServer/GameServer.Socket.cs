@@ -3,8 +3,8 @@
 // PKMAKER.make_* in their R_ class's field order, nested records through their own get(ByteBuffer).
 // A reply goes back under its request's id, a refusal under the negated id.
 //
-// The handler table: Handlers[request id] = method. Each later request adds one entry in the
-// constructor (GameServer.cs) and one method here. Every request sends exactly one frame back (the
+// The handler table: Handlers[request id] = method, filled in the constructor (GameServer.cs) and
+// each part's Register method. Every request sends exactly one frame back (the
 // client closes the connection once each request has had its reply); an id with no handler is
 // refused with a message. Requests carry szID and szSID: AccountOf finds the account they stand for
 // and Authorized refuses the request when there is none.
