@@ -1,6 +1,6 @@
 /// <summary>
 /// Sound groups of GameSound.play: on a channel, a sound replaces the one of its own group and
-/// plays alongside the others. The result dialogs pass a plain 1, the general USE_GROUP.
+/// plays alongside the others.
 /// </summary>
 public enum GAME_SOUND_GROUPIDX
 {
