@@ -720,7 +720,7 @@ public class MyInfoInterface : MonoBehaviour
 
 	public IEnumerator FileUploadIIProcess( string fullPath, string fname )
 	{
-		string url = string.Format("http://test.upload.example/sitecmd/file/phoneupload.html", new object[0]);
+		string url = string.Format("http://test.upload.example/sitecmd/file/phoneupload.html");
 		WWW localFile = new WWW( fullPath );
 		yield return localFile;
 		WWWForm form = new WWWForm();
