@@ -628,7 +628,7 @@ public class S_INFO_BLOCKFRIEND
 		PKMAKER.make_Byte(bBuffer, nLANG);
 		PKMAKER.make_Byte(bBuffer, nISFRIEND);
 		// Here the nested block is written with get(), unlike the receive side, which reads the
-		// same type with set(). It has to be written between nISSUCCESS and nBLOCKTYPE to keep the
+		// same type with set(). It has to be written between nISFRIEND and nBLOCKTYPE to keep the
 		// field order the server expects.
 		stBLOCKFRIEND.get(bBuffer);
 		PKMAKER.make_Byte(bBuffer, nBLOCKTYPE);
